@@ -1,0 +1,13 @@
+using System;
+using Base.Business.Entities;
+
+namespace Base.Business.Service
+{
+    /// <summary>
+    /// Kept for extension; behaviour comes from the generated base.
+    /// </summary>
+    [Serializable()]
+    public class CSClassification : Base.Business.Service.Generated.CSClassificationBase
+    {
+    }
+}

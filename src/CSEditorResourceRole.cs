@@ -1,0 +1,15 @@
+using System;
+using Welravia.Web.Utils;
+using Base.Business.Entities;
+using Base.Data.DataAccess;
+
+namespace Base.Business.Service
+{
+    /// <summary>
+    /// Uses the generated base unchanged.
+    /// </summary>
+    [Serializable()]
+    public class CSEditorResourceRole : Base.Business.Service.Generated.CSEditorResourceRoleBase
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using Base.Business.Service.Generated;
+
+namespace Base.Business.Service
+{
+    /// <summary>
+    /// Uses only the generated base behaviour.
+    /// </summary>
+    [Serializable]
+    public class CSExternalFile : CSExternalFileBase
+    {
+        #region Base Class Customizations
+        #endregion
+    }
+}

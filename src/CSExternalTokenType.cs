@@ -1,0 +1,12 @@
+using System;
+
+namespace Base.Business.Service
+{
+    /// <summary>
+    /// Kept for extension; behaviour comes from the generated base.
+    /// </summary>
+    [Serializable()]
+    public class CSExternalTokenType : Base.Business.Service.Generated.CSExternalTokenTypeBase
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Base.Business.Service {
+    using System;
+    using Welravia.Library;
+    using Welravia.Library.Utils;
+    using Welravia.Web.Utils;
+    
+    
+    /// <summary>
+    /// Service for repository user views; uses the generated base unchanged.
+    /// </summary>
+    [Serializable()]
+    public class CSRepositoryUserView : Generated.CSRepositoryUserViewBase {
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using Base.Business.Entities;
+using System.Net.Mail;
+using Welravia.Library;
+using System.Security.Cryptography;
+using Welravia.Web.Utils;
+using Welravia.Security.Services;
+using Base.Data.DataAccess;
+using Welravia.Security.Business.Entities;
+using Microsoft.VisualBasic;
+
+/// <summary>
+/// CustomeBusinessClass
+/// </summary>		
+namespace Base.Business.Service
+{
+	/// <summary>
+	/// Business service for user editor announcements; all of its behavior comes from the generated
+	/// base.
+	/// </summary>
+	[Serializable]
+	public class CSUserEditorAnnouncement : Generated.CSUserEditorAnnouncementBase
+	{
+
+	}
+}
