@@ -4,9 +4,7 @@ using System.Net.Mail;
 using Welravia.Library;
 using System.Security.Cryptography;
 using Welravia.Web.Utils;
-using Welravia.Security.Services;
 using Base.Data.DataAccess;
-using Welravia.Security.Business.Entities;
 using Microsoft.VisualBasic;
 
 /// <summary>

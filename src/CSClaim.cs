@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Welravia.Web.Utils;
 using Base.Business.Entities;
-using Base.Business.Interfaces;
 using Base.Business.Service.Generated;
 
 namespace Base.Business.Service

@@ -1,7 +1,6 @@
 using System;
 using Welravia.Web.Utils;
 using Base.Business.Entities;
-using Base.Business.Interfaces;
 using Base.Business.Service.Generated;
 
 namespace Base.Business.Service

@@ -22,7 +22,7 @@ namespace Base.Business.Service
                 if (_item.RoleID != 0)
                 {
                     // RoleComponents
-                    var RoleComponents = new CSClassificationPlatformRoleComponent().GetByForeignKey(AuthUserID, _item.RoleID, 0, 0, -1, enColClassificationPlatformRoleComponent.Name) ?? new CEClassificationPlatformRoleComponents();
+                    var RoleComponents = new CSClassificationPlatformRoleComponent().GetByForeignKey(AuthUserID, _item.RoleID, 0, 0, -1, enColClassificationPlatformRoleComponent.Name, true, 0, 0) ?? new CEClassificationPlatformRoleComponents();
                     _item.RoleComponents = RoleComponents.ToArray();
                 }
             }
@@ -66,9 +66,9 @@ namespace Base.Business.Service
 
                     // This condition has to be done because the SP sends back JSON data with relationship items as string
                     if (_item is CEClassificationPlatformRole_JSON)
-                        _roleComponents.AddRange(((CEClassificationPlatformRole_JSON)_item).RoleComponents);
+                        _roleComponents.AddRange(((CEClassificationPlatformRole_JSON)_item).RoleComponents ?? new CEClassificationPlatformRoleComponent[0]);
                     else
-                        _roleComponents.AddRange(_item.RoleComponents);
+                        _roleComponents.AddRange(_item.RoleComponents ?? new CEClassificationPlatformRoleComponent[0]);
 
 
                     #region RoleComponent
@@ -96,8 +96,8 @@ namespace Base.Business.Service
                         __ClassificationPlatformRoleComponent.RoleID = _item.RoleID;
                         __ClassificationPlatformRoleComponent = _ClassificationPlatformRoleComponent.Save(AuthUserID, __ClassificationPlatformRoleComponent, cnn);
                         
-                        // appSettings is dereferenced here, so it must not be null on a deep save.
-                        if (appSettings.EntityLayerHandler != null)
+                        // The handler runs for each saved component.
+                        if (appSettings != null && appSettings.EntityLayerHandler != null)
                             appSettings.EntityLayerHandler.Save(AuthUserID, appSettings, IsNewSub, __ClassificationPlatformRoleComponent, saveComment, cnn, deepSave);
                         
                         _roleComponents[i] = __ClassificationPlatformRoleComponent;

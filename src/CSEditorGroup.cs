@@ -3,9 +3,6 @@ namespace Base.Business.Service
    using System.Collections.Generic;
     using System.Data.SqlClient;
 
-   using Base.Security.Business.DataAccess.Generated;
-   using Base.Security.Business.Entities;
-   using Base.Security.Business.Services;
 
    using Base.Business.Service.Generated;
 

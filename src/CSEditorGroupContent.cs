@@ -2,9 +2,6 @@ namespace Base.Business.Service
 {  using System;
    using System.Data.SqlClient;
 
-   using Base.Security.Business.DataAccess.Generated;
-   using Base.Security.Business.Entities;
-   using Base.Security.Business.Services;
 
    using Base.Business.Service.Generated;
 

@@ -5,7 +5,6 @@ using Welravia.Library;
 using Welravia.Web.Utils;
 using Base.Business.Entities;
 using Base.Data.DataAccess;
-using WebApplication.Base;
 
 namespace Base.Business.Service {
     /// <summary>

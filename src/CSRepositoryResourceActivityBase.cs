@@ -4,7 +4,6 @@ using Base.Business.Entities;
 using Base.Data.DataAccess;
 using Welravia.Library.Utils;
 using Welravia.Library.Entities;
-using static Base.Business.Entities.CConstants;
 using static Welravia.Library.Utils.CLibraryUtils;
 using Base.Data.DataAccess.Generated;
 using Welravia.Web.Utils;

@@ -78,7 +78,7 @@ namespace Base.Business.Service
                     }
                     // Each role is re-keyed to the saved user's ID, which a new user gets only
                     // after the base save. The returned role is not stored back into the array.
-                    for (int i = 0; i < existingUser.UserRoles.Length; i++)
+                    for (int i = 0; existingUser.UserRoles != null && i < existingUser.UserRoles.Length; i++)
                     {
                         var PuserRole = existingUser.UserRoles[i];
                         PuserRole.UserID = existingUser.UserID;

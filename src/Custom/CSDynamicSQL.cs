@@ -4,9 +4,7 @@ using System.Web;
 using Welravia.Web.Utils;
 using Welravia.Library.Utils;
 using Welravia.Library.Entities;
-using Welravia.Library.Types;
 using Base.Business.Entities;
-using Base.Business.Entities.Custom;
 using Base.Data.DataAccess.Custom;
 
 namespace Base.Business.Service.Custom

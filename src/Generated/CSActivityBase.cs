@@ -5,7 +5,6 @@ using Base.Business.Entities;
 using Base.Data.DataAccess;
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
-using Welravia.Library.DataFactory;
 using Welravia.Web.Utils;
 
 namespace Base.Business.Service.Generated

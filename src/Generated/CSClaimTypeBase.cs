@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Welravia.Library.Utils;
-using Welravia.Library.Utils.ExportUtils;
 using Welravia.Library.Entities;
 using Base.Business.Entities;
 using Base.Data.DataAccess;

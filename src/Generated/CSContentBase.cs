@@ -1,7 +1,6 @@
 using System;
 using Welravia.Library.Entities;
 using Welravia.Web.Utils;
-using WebApplication.Base.App_Shared;
 using Base.Business.Entities;
 using Base.Data.DataAccess;
 using Welravia.Library.Utils;

@@ -1,10 +1,8 @@
 using System;
-using Welravia.Data;
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
 using Base.Business.Entities;
 using Base.Business.Entities.Generated;
-using Base.Business.Logic;
 using Base.Data.DataAccess;
 using Base.Data.DataAccess.Generated;
 using Welravia.Web.Utils;

@@ -4,7 +4,6 @@ using Base.Business.Entities;
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
 using Welravia.Web.Utils;
-using WebApplication.Base.App_Shared;
 using Base.Data.DataAccess;
 
 namespace Base.Business.Service.Generated

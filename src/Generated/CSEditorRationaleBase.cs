@@ -2,7 +2,6 @@ using System;
 
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
-using Welravia.Web.Security;
 using Welravia.Web.Utils;
 
 using Base.Data.DataAccess;

@@ -7,6 +7,7 @@ namespace Base.Business.Service.Generated
 	using System.Data.Common;
 
 	using Base.Business.Entities;
+	using Welravia.Library.Entities;
 
 
 	/// <summary>

@@ -3,7 +3,6 @@ using Welravia.Web.Utils;
 using Welravia.Library;
 using Welravia.Library.Utils;
 using Welravia.Library.Entities;
-using Welravia.Library.ExpressionEvaluation;
 using Base.Data.DataAccess;
 using Base.Business.Entities;
 

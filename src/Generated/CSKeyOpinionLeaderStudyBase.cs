@@ -4,7 +4,6 @@ using Welravia.Library.Entities;
 using Welravia.Library.Utils;
 using Base.Business.Entities;
 using Base.Data.DataAccess;
-using ATLAS;
 
 namespace Base.Business.Service.Generated
 {

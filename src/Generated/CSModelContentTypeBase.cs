@@ -6,8 +6,6 @@ using Welravia.Library.Entities;
 using Welravia.Library.Utils;
 using Welravia.Web.Utils;
 using Base.Business.Service;
-using WebApplication.Base.Source.Business.Entities.Generated;
-using WebApplication.Base.Source.Business.Entities;
 using Base.Business.Entities.Generated;
 
 

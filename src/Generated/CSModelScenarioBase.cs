@@ -1,8 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Web;
-using System.Web.Security;
-using WebModule = Welravia.WebApplication.BasePageBase;
 using Base.Data.DataAccess;
 using Base.Business.Entities;
 using Welravia.Library.Entities;

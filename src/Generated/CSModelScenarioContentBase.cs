@@ -2,10 +2,8 @@ using System;
 using Base.Business.Entities;
 using Base.Data.DataAccess;
 using Welravia.Library.Utils;
-using Welravia.Library.Utils.DataAccess;
 using Welravia.Library.Entities;
 using Welravia.Web.Utils;
-using WebApplication.Security;
 namespace Base.Business.Service.Generated
 {
 	/// <summary>

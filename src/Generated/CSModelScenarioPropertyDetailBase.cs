@@ -5,7 +5,6 @@ using Base.Business.Entities;
 using Welravia.Web.Utils;
 using Base.Data.DataAccess.Generated;
 using Welravia.Library.Entities;
-using Welravia.Library.Data.DataAccess.Generated;
 using Welravia.Library.Utils;
 
 /// <summary>

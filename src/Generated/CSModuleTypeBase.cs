@@ -3,7 +3,6 @@ using System.Linq;
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
 using Base.Business.Entities;
-using Base.Business.Entities.Security;
 using Base.Data.DataAccess;
 using Base.Data.DataAccess.Generated;
 using Welravia.Web.Utils;

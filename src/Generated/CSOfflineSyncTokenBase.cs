@@ -1,6 +1,5 @@
 using System;
 using Welravia.Library.Entities;
-using Welravia.Library.Data;
 using Base.Business;
 using Welravia.Web.Utils;
 using Welravia.Library.Utils;

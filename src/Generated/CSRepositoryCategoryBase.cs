@@ -2,9 +2,7 @@ using System;
 using System.Web;
 using Welravia.Library.Utils;
 using Welravia.Library.Entities;
-using Welravia.Library.Collections;
 using Welravia.Web.Utils;
-using Welravia.Library.Interfaces;
 
 
 

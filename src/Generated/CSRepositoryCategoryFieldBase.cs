@@ -7,7 +7,6 @@ using System.Linq;
 using System.Data.Common;
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
-using Welravia.Library.Schema;
 using Welravia.Web.Utils;
 using Base.Business.Entities;
 using Base.Business.Entities.Generated;

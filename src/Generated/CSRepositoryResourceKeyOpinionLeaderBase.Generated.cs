@@ -4,7 +4,6 @@ using System.Data.OleDb;
 using Welravia.Web.Utils; 
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
-using WebApplication.Business.Service;
 using Base.Business.Entities;
 using Base.Business.Entities.Generated;
 using Base.Business.Service.Generated; 

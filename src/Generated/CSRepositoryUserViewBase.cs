@@ -4,6 +4,7 @@ using Base.Data.DataAccess.Generated;
 using Base.Business.Entities;
 using System.Transactions;
 using Welravia.Web.Utils;
+using Welravia.Library.Entities;
 
 
 namespace Base.Business.Service.Generated

@@ -4,9 +4,9 @@ using System;
 using System.Linq;
 using System.Web;
 
-using Dymaxium.Library.Entities;
-using Dymaxium.Library.Utils;
-using Dymaxium.Web.Utils;
+using Welravia.Library.Entities;
+using Welravia.Library.Utils;
+using Welravia.Web.Utils;
 
 using Base.Business.Entities;
 using Base.Data.DataAccess;

@@ -8,6 +8,7 @@ using Base.Business.Entities.Generated;
 
 using Base.Data.DataAccess;
 using Base.Data.DataAccess.Generated;
+using Welravia.Library.Entities;
 #endregion
 
 namespace Base.Business.Service.Generated

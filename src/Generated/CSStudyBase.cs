@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using Welravia.Library.Utils;
 using Welravia.Library.Entities;
-using Welravia.Library.Service;
 using Welravia.Web.Utils;
 using Base.Business.Entities;
 using Base.Data.DataAccess;

@@ -5,10 +5,6 @@ using Base.Data.DataAccess.Generated;
 using Welravia.Library.Entities;
 using Welravia.Library.Utils;
 using Welravia.Web.Utils;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-using System.Web.UI.WebControls.WebParts;
-using System.Web.UI.HtmlControls;
 namespace Base.Business.Service.Generated 
 {
     /// <summary>

@@ -2,11 +2,9 @@ using System;
 using Base.Business.Entities;
 using Base.Business.Entities.Generated;
 using Base.Business.Service;
-using Base.Business.Service.Exceptions;
 using Base.Data.DataAccess;
 using Base.Data.DataAccess.Generated;
 using Welravia.Library.Entities;
-using Welravia.Library.Service;
 using Welravia.Library.Utils;
 using Welravia.Web.Utils;
 

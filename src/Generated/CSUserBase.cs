@@ -1,11 +1,8 @@
 using System;
 using System.Web;
 using Welravia.Web.Utils;
-using WebApplication.Base;
 using Welravia.Library.Utils;
-using Welravia.Library.Services;
 using Welravia.Library.Entities;
-using Welravia.Library.Entities.Exceptions;
 
 using Base.Business.Entities;
 using Base.Data.DataAccess;

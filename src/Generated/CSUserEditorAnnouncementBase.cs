@@ -5,7 +5,6 @@ using Base.Business.Entities;
 using Welravia.Web.Utils;
 using Base.Business.Entities.Generated;
 using Base.Data.DataAccess;
-using WebApplication.Base.Entities;
 #pragma warning disable 0168
 
 namespace Base.Business.Service.Generated

@@ -4,15 +4,9 @@ using System.Data.SqlClient;
 using Base.Business.Entities;
 using Base.Business.Entities.Generated;
 using Base.Business.Service;
-using Welravia.Library.DataFilters;
-using Welravia.Library.DataCursors;
-using Welravia.Library.DataCursors.Reports;
-using Welravia.Library.DataCursors.Imports;
 using Welravia.Library.Entities;
-using Welravia.Library.Exceptions;
 using Welravia.Library.Utils;
 using Welravia.Web.Utils;
-using Welravia.DataClean;
 using Base.Data.DataAccess;
 using Base.Data.DataAccess.Generated;
 

@@ -9,9 +9,6 @@ using Base.Data.DataAccess;
 using Welravia.Library.Utils;
 using Welravia.Library.Entities;
 using Welravia.Web.Utils;
-using Welravia.Web.Utils.Generated;
-using Welravia.Web.Entities;
-using Welravia.Library.DataAccess;
 
 /////////////////////////////
 //	ClassServiceWebFormBase.cs

@@ -5,8 +5,6 @@ using Base.Data.DataAccess;
 using Welravia.Library.Utils;
 using Welravia.Web.Utils;
 using System.Web;
-using WebApplication.Base.Business.Entities;
-using WebApplication.Base.Business.Service;
 
 namespace Base.Business.Service.Generated
 {

@@ -1,0 +1,27 @@
+using System;
+using Base.Business.Entities;
+using Base.Data.DataAccess.Generated;
+using Welravia.Web.Utils;
+
+namespace Base.Data.DataAccess
+{
+    public class CDAEditorGroupCriteria : CDABase<CEEditorGroupCriteria, CEEditorGroupCriterias>
+    {
+        public CDAEditorGroupCriteria() : base(null, "EditorGroupID", "EditorCriteriaID") { }
+
+        public CEEditorGroupCriterias GetByForeignKey(int AuthUserID, int EditorGroup_ID, int EditorCriteria_ID, int FilterEditorForeignTypeID, enColEditorGroupCriteria SortColumn, bool SortAscending, int PageSize, int PageNum)
+        {
+            return Query(new[] { Key("EditorGroupID", EditorGroup_ID), Key("EditorCriteriaID", EditorCriteria_ID), Custom("FilterEditorForeignTypeID", FilterEditorForeignTypeID) }, SortColumn, SortAscending, PageSize, PageNum);
+        }
+
+        public CEEditorGroupCriteria GetByPrimaryKey(int AuthUserID, int EditorGroup_ID, int EditorCriteria_ID)
+        {
+            return ByKey(EditorGroup_ID, EditorCriteria_ID);
+        }
+
+        public CEEditorGroupCriterias GetSearchByForeignKey(int AuthUserID, int EditorGroup_ID, int EditorCriteria_ID, int FilterEditorForeignTypeID, string Keyword, int PageSize, int PageNum, enColEditorGroupCriteria SortColumn, bool SortAscending)
+        {
+            return Query(new[] { Key("EditorGroupID", EditorGroup_ID), Key("EditorCriteriaID", EditorCriteria_ID), Custom("FilterEditorForeignTypeID", FilterEditorForeignTypeID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using Welravia.Library.Entities;
+using Welravia.Web.Utils;
+
+namespace Base.Business.Entities
+{
+    public class CEEditorResourceCategory : CEntityBase
+    {
+        public int CategoryID { get; set; }
+        public int DisplayOrder { get; set; }
+        public CEEditorResourceCategoryComponents EditorResourceCategoryComponents { get; set; }
+        public CEEditorResourceCategoryFiles EditorResourceCategoryFiles { get; set; }
+        public CEEditorResources EditorResources { get; set; }
+        public CEFiles FileList { get; set; }
+        public bool IsSaveReferenceList { get; set; }
+        public CEEditorResourceCategorys ReferencedResourceCategorys { get; set; }
+        public string CategoryName { get; set; }
+    }
+
+    public class CEEditorResourceCategorys : List<CEEditorResourceCategory> { }
+
+    [Flags]
+    public enum enColEditorResourceCategory : long
+    {
+        CategoryID = 1L << 0,
+        DisplayOrder = 1L << 1,
+        IsSaveReferenceList = 1L << 2,
+        CategoryName = 1L << 3,
+    }
+}

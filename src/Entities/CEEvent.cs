@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Welravia.Library.Entities;
+using Welravia.Web.Utils;
+
+namespace Base.Business.Entities
+{
+    public class CEEvent : CEntityBase
+    {
+        public int EventID { get; set; }
+        public CEActivityEvents Activities { get; set; }
+        public CEKeyOpinionLeaderEvents KeyOpinionLeaders { get; set; }
+        public CEEventPlatforms Platforms { get; set; }
+        public CERepositoryResourceEvents Resources { get; set; }
+        public int? UserID { get; set; }
+        public string Name { get; set; }
+    }
+
+    public class CEEvents : List<CEEvent> { }
+
+    [Flags]
+    public enum enColEvent : long
+    {
+        none = 0,
+        EventID = 1L << 0,
+        UserID = 1L << 1,
+        Name = 1L << 2,
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using Welravia.Library.Entities;
+using Welravia.Web.Utils;
+
+namespace Base.Business.Entities
+{
+    public class CERepositoryResourceEvent : CEntityBase
+    {
+        public int ResourceID { get; set; }
+        public int EventID { get; set; }
+        public int DocumentTypeID { get; set; }
+        public bool CanAdmin { get; set; }
+        public int RepositoryResourceEventID { get; set; }
+        public string ResourceTypesEvent { get; set; }
+    }
+
+    public class CERepositoryResourceEvents : List<CERepositoryResourceEvent> { }
+
+    [Flags]
+    public enum enColRepositoryResourceEvent : long
+    {
+        ResourceID = 1L << 0,
+        EventID = 1L << 1,
+        DocumentTypeID = 1L << 2,
+        CanAdmin = 1L << 3,
+        RepositoryResourceEventID = 1L << 4,
+        ResourceTypesEvent = 1L << 5,
+    }
+}
