@@ -99,5 +99,15 @@ namespace BackEnd.Tests
             int[] roles = svc.GetByForeignKey(0, user, 0, 0, 0).Select(r => r.RoleID).OrderBy(r => r).ToArray();
             Assert.Equal(new[] { manager, other }, roles);
         }
+
+        private static int _next = new Random().Next(100000, 900000);
+
+        [Fact]
+        public void LinkRecordsOfUsersSaveLoadSearchAndDelete()
+        {
+            Crud.Check(new CSUserRole(), s => new CEUserRole { UserID = ++_next, RoleID = 3, Name = s });
+            Crud.Check(new CSUserActiveDirectory(), s => new CEUserActiveDirectory { UserID = ++_next, Username = s });
+            Crud.Check(new CSUserClassificationPlatformRole(), s => new CEUserClassificationPlatformRole { UserID = ++_next, RoleID = 4, Name = s });
+        }
     }
 }
