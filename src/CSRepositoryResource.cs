@@ -23,10 +23,10 @@ namespace Base.Business.Service {
         public override CERepositoryResource GetByPrimaryKey(int AuthUserID, int Resource_ID, bool Deep_Load) {
             var response = base.GetByPrimaryKey(AuthUserID,Resource_ID,Deep_Load);
             if (Deep_Load && Resource_ID != 0 && response != null) {
-                response.ResourcePlatforms = new CSRepositoryResourcePlatform().GetByForeignKey(AuthUserID,Resource_ID);
-                response.ResourceKeyOpinionLeaders = new CSRepositoryResourceKeyOpinionLeader().GetByForeignKey(AuthUserID,Resource_ID);
-                response.ResourceEvents = new CSRepositoryResourceEvent().GetByForeignKey(AuthUserID,Resource_ID);
-                response.ResourceActivities = new CSRepositoryResourceActivity().GetByForeignKey(AuthUserID,Resource_ID);
+                response.ResourcePlatforms = new CSRepositoryResourcePlatform().GetByForeignKey(AuthUserID,Resource_ID,0);
+                response.ResourceKeyOpinionLeaders = new CSRepositoryResourceKeyOpinionLeader().GetByForeignKey(AuthUserID,Resource_ID,0,0,null,-1);
+                response.ResourceEvents = new CSRepositoryResourceEvent().GetByForeignKey(AuthUserID,Resource_ID,0,0,null,-1);
+                response.ResourceActivities = new CSRepositoryResourceActivity().GetByForeignKey(AuthUserID,Resource_ID,0,0,null,-1);
                 if (response.ResourcePlatforms == null) response.ResourcePlatforms = new CERepositoryResourcePlatforms();
                 if (response.ResourceKeyOpinionLeaders == null) response.ResourceKeyOpinionLeaders = new CERepositoryResourceKeyOpinionLeaders();
                 if (response.ResourceEvents == null) response.ResourceEvents = new CERepositoryResourceEvents();
@@ -65,7 +65,7 @@ namespace Base.Business.Service {
                     }
                 }
                 
-                base.Delete(AuthUserID, appSettings, RepositoryResource, cnnTx);
+                Delete(AuthUserID, appSettings, RepositoryResource, cnnTx);
                 cnnTx.Commit();
             } catch(Exception DatabaseException) {
                 cnnTx.Rollback();
@@ -108,7 +108,7 @@ namespace Base.Business.Service {
                     /* FILES TO BE DELETE */
                     CEFiles currentFiles = null;
                     var _fileID = RepositoryResource.FileID!=null?RepositoryResource.FileID.Value:0;
-                    if (!isCreation) currentFiles = new CSFile().GetByForeignKey(AuthUserID, -1, RepositoryResource.ResourceID, 5);
+                    if (!isCreation) currentFiles = new CSFile().GetByForeignKey(AuthUserID, -1, RepositoryResource.ResourceID, 5, null, -1);
                     if (currentFiles == null) currentFiles = new CEFiles();
                     // Every file stored against this resource except the one now referenced is
                     // queued for deletion; on creation the list stays empty.

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Base.Business.Entities;
 using Base.Data.DataAccess.Generated;
 using Welravia.Web.Utils;
@@ -16,7 +17,7 @@ namespace Base.Data.DataAccess
 
         public CERepositoryResourceActivitys GetByForeignKey(int AuthUserID, int Resource_ID, int Activity_ID, int DocumentType_ID, string Search, int CanAdmin, enColRepositoryResourceActivity SortColumn, bool SortAscending, int PageSize, int PageNum)
         {
-            return Query(new[] { Key("ResourceID", Resource_ID), Key("ActivityID", Activity_ID), Key("DocumentTypeID", DocumentType_ID), Kw(Search), Flag("CanAdmin", CanAdmin) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("ResourceID", Resource_ID), Key("ActivityID", Activity_ID) }.Concat(CDARepositoryResource.OfResource(AuthUserID, DocumentType_ID, Search, CanAdmin)), SortColumn, SortAscending, PageSize, PageNum);
         }
 
         public CERepositoryResourceActivity GetByPrimaryKey(int AuthUserID, int Resource_ID, int Activity_ID)
@@ -26,7 +27,7 @@ namespace Base.Data.DataAccess
 
         public CERepositoryResourceActivitys GetSearchByForeignKey(int AuthUserID, int Resource_ID, int Activity_ID, int DocumentType_ID, string Search, int CanAdmin, string Keyword, int PageSize, int PageNum, enColRepositoryResourceActivity SortColumn, bool SortAscending)
         {
-            return Query(new[] { Key("ResourceID", Resource_ID), Key("ActivityID", Activity_ID), Key("DocumentTypeID", DocumentType_ID), Kw(Search), Flag("CanAdmin", CanAdmin), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("ResourceID", Resource_ID), Key("ActivityID", Activity_ID), Kw(Keyword) }.Concat(CDARepositoryResource.OfResource(AuthUserID, DocumentType_ID, Search, CanAdmin)), SortColumn, SortAscending, PageSize, PageNum);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Base.Business.Entities;
 using Base.Data.DataAccess.Generated;
 using Welravia.Web.Utils;
@@ -16,7 +17,7 @@ namespace Base.Data.DataAccess
 
         public CERepositoryResourceEvents GetByForeignKey(int AuthUserID, int Resource_ID, int Event_ID, int DocumentType_ID, string Search, int CanAdmin, enColRepositoryResourceEvent SortColumn, bool SortAscending, int PageSize, int PageNum)
         {
-            return Query(new[] { Key("ResourceID", Resource_ID), Key("EventID", Event_ID), Key("DocumentTypeID", DocumentType_ID), Kw(Search), Flag("CanAdmin", CanAdmin) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("ResourceID", Resource_ID), Key("EventID", Event_ID) }.Concat(CDARepositoryResource.OfResource(AuthUserID, DocumentType_ID, Search, CanAdmin)), SortColumn, SortAscending, PageSize, PageNum);
         }
 
         public CERepositoryResourceEvent GetByPrimaryKey(int AuthUserID, int Resource_ID, int Event_ID)
@@ -26,7 +27,7 @@ namespace Base.Data.DataAccess
 
         public CERepositoryResourceEvents GetSearchByForeignKey(int AuthUserID, int Resource_ID, int Event_ID, int DocumentType_ID, string Search, int CanAdmin, string Keyword, int PageSize, int PageNum, enColRepositoryResourceEvent SortColumn, bool SortAscending)
         {
-            return Query(new[] { Key("ResourceID", Resource_ID), Key("EventID", Event_ID), Key("DocumentTypeID", DocumentType_ID), Kw(Search), Flag("CanAdmin", CanAdmin), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("ResourceID", Resource_ID), Key("EventID", Event_ID), Kw(Keyword) }.Concat(CDARepositoryResource.OfResource(AuthUserID, DocumentType_ID, Search, CanAdmin)), SortColumn, SortAscending, PageSize, PageNum);
         }
     }
 }

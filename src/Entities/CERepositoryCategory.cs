@@ -9,6 +9,7 @@ namespace Base.Business.Entities
     {
         public int CategoryID { get; set; }
         public string Name { get; set; }
+        public int? DocumentTypeID { get; set; }
     }
 
     public class CERepositoryCategorys : List<CERepositoryCategory> { }
@@ -18,6 +19,7 @@ namespace Base.Business.Entities
     {
         CategoryID = 1L << 0,
         Name = 1L << 1,
+        DocumentTypeID = 1L << 2,
         Category_ID = CategoryID,
     }
 }

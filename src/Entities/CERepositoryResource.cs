@@ -16,7 +16,6 @@ namespace Base.Business.Entities
         public CERepositoryResourcePlatforms ResourcePlatforms { get; set; }
         public int? DocumentTypeID { get; set; }
         public int? UserID { get; set; }
-        public string ExternalMD5 { get; set; }
         public string FileName { get; set; }
     }
 
@@ -37,8 +36,7 @@ namespace Base.Business.Entities
         FileID = 1L << 1,
         DocumentTypeID = 1L << 2,
         UserID = 1L << 3,
-        ExternalMD5 = 1L << 4,
-        FileName = 1L << 5,
+        FileName = 1L << 4,
         Resource_ID = ResourceID,
     }
 }

@@ -9,8 +9,6 @@ namespace Base.Business.Entities
     {
         public int ResourceID { get; set; }
         public int ActivityID { get; set; }
-        public int DocumentTypeID { get; set; }
-        public bool CanAdmin { get; set; }
         public int RepositoryResourceActivityID { get; set; }
         public string ResourceTypesActivity { get; set; }
     }
@@ -22,9 +20,7 @@ namespace Base.Business.Entities
     {
         ResourceID = 1L << 0,
         ActivityID = 1L << 1,
-        DocumentTypeID = 1L << 2,
-        CanAdmin = 1L << 3,
-        RepositoryResourceActivityID = 1L << 4,
-        ResourceTypesActivity = 1L << 5,
+        RepositoryResourceActivityID = 1L << 2,
+        ResourceTypesActivity = 1L << 3,
     }
 }

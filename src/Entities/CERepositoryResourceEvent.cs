@@ -9,8 +9,6 @@ namespace Base.Business.Entities
     {
         public int ResourceID { get; set; }
         public int EventID { get; set; }
-        public int DocumentTypeID { get; set; }
-        public bool CanAdmin { get; set; }
         public int RepositoryResourceEventID { get; set; }
         public string ResourceTypesEvent { get; set; }
     }
@@ -22,9 +20,7 @@ namespace Base.Business.Entities
     {
         ResourceID = 1L << 0,
         EventID = 1L << 1,
-        DocumentTypeID = 1L << 2,
-        CanAdmin = 1L << 3,
-        RepositoryResourceEventID = 1L << 4,
-        ResourceTypesEvent = 1L << 5,
+        RepositoryResourceEventID = 1L << 2,
+        ResourceTypesEvent = 1L << 3,
     }
 }

@@ -9,8 +9,6 @@ namespace Base.Business.Entities
     {
         public int ResourceID { get; set; }
         public int KeyOpinionLeaderID { get; set; }
-        public int DocumentTypeID { get; set; }
-        public bool CanAdmin { get; set; }
         public string Name { get; set; }
     }
 
@@ -24,8 +22,6 @@ namespace Base.Business.Entities
         PrimaryKey = 0,
         ResourceID = 1L << 0,
         KeyOpinionLeaderID = 1L << 1,
-        DocumentTypeID = 1L << 2,
-        CanAdmin = 1L << 3,
-        Name = 1L << 4,
+        Name = 1L << 2,
     }
 }
