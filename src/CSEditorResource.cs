@@ -36,7 +36,7 @@ namespace Base.Business.Service
                     0,
                     -1,
                     enColEditorResourceCategoryFile.SELECT_FIELDS_FILE2CATEGORY,
-                    true);
+                    true, 0, 0);
 
                 // Each child list is replaced by an empty collection when the query returns null,
                 // so callers can iterate without null checks.
@@ -55,7 +55,7 @@ namespace Base.Business.Service
                     null,
                     -1,
                     enColFile.SELECT_FIELDS_ALL,
-                    true);
+                    true, 0, 0);
 
                 if (x.FileList == null)
                 {
@@ -68,7 +68,7 @@ namespace Base.Business.Service
                     0,
                     0,
                     enColEditorResourcePlatform.SELECT_FIELDS_ALL,
-                    true);
+                    true, 0, 0);
 
                 if (x.ResourcePlatforms == null)
                 {
@@ -81,7 +81,7 @@ namespace Base.Business.Service
                     0,
                     0,
                     enColEditorResourceRole.SELECT_FIELDS_ALL,
-                    true);
+                    true, 0, 0);
 
                 if (x.ResourceRoles == null)
                 {
@@ -217,7 +217,7 @@ namespace Base.Business.Service
                             }
                             else
                             {
-                                CEEditorResourceCategoryFiles o = daCategoryFile.GetByForeignKey(AuthUserID, x.CategoryID, 0, 0, -1, enColEditorResourceCategoryFile.SELECT_FIELDS_FILE2CATEGORY, false, 1, 1);
+                                CEEditorResourceCategoryFiles o = daCategoryFile.GetByForeignKey(AuthUserID, x.CategoryID, 0, 0, -1, enColEditorResourceCategoryFile.DisplayOrder, false, 1, 1);
 
                                 if (o != null && o.Any())
                                 {

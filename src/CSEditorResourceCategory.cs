@@ -126,10 +126,10 @@ namespace Base.Business.Service {
                 }
                 // set the display order. New rows are inserted at the top.
                 if (EditorResourceCategory.CategoryID == 0) {
-                    // Fetches one row (page 1, size 1) ordered by CategoryName; the new row takes
+                    // Fetches one row (page 1, size 1) ordered by DisplayOrder; the new row takes
                     // that row's DisplayOrder plus one. Example: if that row has DisplayOrder 7,
                     // the new category gets 8. With no categories at all it starts at 1.
-                    CEEditorResourceCategorys oldCategory = GetByForeignKey(AuthUserID, 0, enColEditorResourceCategory.CategoryName, false, 1, 1);
+                    CEEditorResourceCategorys oldCategory = GetByForeignKey(AuthUserID, 0, enColEditorResourceCategory.DisplayOrder, false, 1, 1);
                     if (oldCategory.Any()) {
                         EditorResourceCategory.DisplayOrder = oldCategory.First().DisplayOrder+1;
                     } else {

@@ -18,9 +18,9 @@ namespace Base.Business.Service
             // empty collection so callers can iterate safely.
             if (Deep_Load && _ret != null && _ret.GroupID != 0)
             {
-                _ret.ScenarioGroupContents = new CSEditorScenarioGroupContent().GetByForeignKey(AuthUserID, 0, _ret.GroupID, 0, enColEditorScenarioGroupContent.SELECT_FIELDS_ALL, true);
+                _ret.ScenarioGroupContents = new CSEditorScenarioGroupContent().GetByForeignKey(AuthUserID, 0, _ret.GroupID, 0, enColEditorScenarioGroupContent.SELECT_FIELDS_ALL, true, 0, 0);
                 if (_ret.ScenarioGroupContents == null) _ret.ScenarioGroupContents = new CEEditorScenarioGroupContents();
-                _ret.ScenarioGroupSectionContents = new CSEditorScenarioGroupSectionContent().GetByForeignKey(AuthUserID, 0, _ret.GroupID, 0, 0, enColEditorScenarioGroupSectionContent.SELECT_FIELDS_ALL, true);
+                _ret.ScenarioGroupSectionContents = new CSEditorScenarioGroupSectionContent().GetByForeignKey(AuthUserID, 0, _ret.GroupID, 0, 0, enColEditorScenarioGroupSectionContent.SELECT_FIELDS_ALL, true, 0, 0);
                 if (_ret.ScenarioGroupSectionContents == null) _ret.ScenarioGroupSectionContents = new CEEditorScenarioGroupSectionContents();
             }
             return _ret;

@@ -37,8 +37,8 @@ namespace Base.Business.Service
                     if (oldContents == null) oldContents = new CEEditorScenarioGroupSectionContents();
                     if (item.SectionContents == null) item.SectionContents = new CEEditorScenarioGroupSectionContent_JSON[] { };
                     // A stored row is deleted when no incoming row matches it on all three of
-                    // ClassificationID, ScenarioGroupID and ScenarioSectionID.
-                    foreach (var x in oldContents.Where(o => item.SectionContents.Any(file => file.ClassificationID == o.ClassificationID &&
+                    // ClassificationID, ScenarioGroupID and ScenarioSectionID; rows marked Delete do not count.
+                    foreach (var x in oldContents.Where(o => item.SectionContents.Any(file => file.EditType != EntityType.Delete && file.ClassificationID == o.ClassificationID &&
                     file.ScenarioGroupID == o.ScenarioGroupID && file.ScenarioSectionID == o.ScenarioSectionID) == false))
                     {
                         daScenGroupSectionContent.Delete(AuthUserID, x, cnnTx);
@@ -46,8 +46,8 @@ namespace Base.Business.Service
                     // Update new entries
                     foreach (CEEditorScenarioGroupSectionContent_JSON secContent in item.SectionContents)
                     {
-                        // An incoming row marked Delete is not saved. If it still matched a stored
-                        // row by key, that stored row was kept by the step above.
+                        // An incoming row marked Delete is not saved; its stored row was deleted
+                        // by the step above.
                         if (secContent.EditType != EntityType.Delete)
                         {
                             secContent.ScenarioGroupID = _ret.ScenarioGroupID;

@@ -9,9 +9,33 @@ namespace Base.Data.DataAccess
     {
         public CDAEditorRationale() : base("RationaleID", "RationaleID") { }
 
+        /// <summary>Rationales linked to a situation of the classification.</summary>
+        private static CFilter FilterClassification(int FilterClassificationID)
+        {
+            return Join("EXISTS (SELECT 1 FROM \"EditorSituationRationale\" l JOIN \"EditorSituation\" s ON s.\"SituationID\" = l.\"SituationID\" WHERE l.\"RationaleID\" = t.\"RationaleID\" AND s.\"ClassificationID\" = @p)", FilterClassificationID);
+        }
+
+        /// <summary>Rationales linked to a situation of the scenario group.</summary>
+        private static CFilter FilterScenarioGroup(int FilterScenarioGroupID)
+        {
+            return Join("EXISTS (SELECT 1 FROM \"EditorSituationRationale\" l JOIN \"EditorSituation\" s ON s.\"SituationID\" = l.\"SituationID\" WHERE l.\"RationaleID\" = t.\"RationaleID\" AND s.\"ScenarioGroupID\" = @p)", FilterScenarioGroupID);
+        }
+
+        /// <summary>Rationales linked to the situation.</summary>
+        private static CFilter FilterSituation(int FilterSituationID)
+        {
+            return Join("EXISTS (SELECT 1 FROM \"EditorSituationRationale\" l WHERE l.\"RationaleID\" = t.\"RationaleID\" AND l.\"SituationID\" = @p)", FilterSituationID);
+        }
+
+        /// <summary>Rationales on the platform.</summary>
+        private static CFilter FilterPlatform(int FilterPlatformID)
+        {
+            return Join("EXISTS (SELECT 1 FROM \"EditorRationalePlatform\" p WHERE p.\"RationaleID\" = t.\"RationaleID\" AND p.\"PlatformID\" = @p)", FilterPlatformID);
+        }
+
         public CEEditorRationales GetByForeignKey(int AuthUserID, int FilterClassificationID, int FilterScenarioGroupID, int FilterSituationID, int FilterPlatformID, enColEditorRationale SortColumn, bool SortAscending, int PageSize, int PageNum)
         {
-            return Query(new[] { Custom("FilterClassificationID", FilterClassificationID), Custom("FilterScenarioGroupID", FilterScenarioGroupID), Custom("FilterSituationID", FilterSituationID), Custom("FilterPlatformID", FilterPlatformID) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { FilterClassification(FilterClassificationID), FilterScenarioGroup(FilterScenarioGroupID), FilterSituation(FilterSituationID), FilterPlatform(FilterPlatformID) }, SortColumn, SortAscending, PageSize, PageNum);
         }
 
         public CEEditorRationale GetByPrimaryKey(int AuthUserID, int Rationale_ID)
@@ -21,7 +45,7 @@ namespace Base.Data.DataAccess
 
         public CEEditorRationales GetSearchByForeignKey(int AuthUserID, int FilterClassificationID, int FilterScenarioGroupID, int FilterSituationID, int FilterPlatformID, string Keyword, int PageSize, int PageNum, enColEditorRationale SortColumn, bool SortAscending)
         {
-            return Query(new[] { Custom("FilterClassificationID", FilterClassificationID), Custom("FilterScenarioGroupID", FilterScenarioGroupID), Custom("FilterSituationID", FilterSituationID), Custom("FilterPlatformID", FilterPlatformID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { FilterClassification(FilterClassificationID), FilterScenarioGroup(FilterScenarioGroupID), FilterSituation(FilterSituationID), FilterPlatform(FilterPlatformID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
         }
     }
 }

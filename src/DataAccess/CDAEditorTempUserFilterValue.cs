@@ -11,12 +11,12 @@ namespace Base.Data.DataAccess
 
         public CEEditorTempUserFilterValues GetByForeignKey(int AuthUserID, int User_ID, string FilterID, int EntityTypeID)
         {
-            return Query(new[] { Key("UserID", User_ID), Custom("FilterID", FilterID), Key("EntityTypeID", EntityTypeID) }, null, true, 0, 0);
+            return Query(new[] { Key("UserID", User_ID), Eq("FilterID", FilterID), Key("EntityTypeID", EntityTypeID) }, null, true, 0, 0);
         }
 
         public CEEditorTempUserFilterValues GetByForeignKey(int AuthUserID, int User_ID, string FilterID, int EntityTypeID, enColEditorTempUserFilterValue SortColumn, bool SortAscending, int PageSize, int PageNum)
         {
-            return Query(new[] { Key("UserID", User_ID), Custom("FilterID", FilterID), Key("EntityTypeID", EntityTypeID) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("UserID", User_ID), Eq("FilterID", FilterID), Key("EntityTypeID", EntityTypeID) }, SortColumn, SortAscending, PageSize, PageNum);
         }
 
         public CEEditorTempUserFilterValue GetByPrimaryKey(int AuthUserID, string Filter_ID, int User_ID, int Entity_Type_ID, int Item_ID)
@@ -26,7 +26,7 @@ namespace Base.Data.DataAccess
 
         public CEEditorTempUserFilterValues GetSearchByForeignKey(int AuthUserID, int User_ID, string FilterID, int EntityTypeID, string Keyword, int PageSize, int PageNum, enColEditorTempUserFilterValue SortColumn, bool SortAscending)
         {
-            return Query(new[] { Key("UserID", User_ID), Custom("FilterID", FilterID), Key("EntityTypeID", EntityTypeID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("UserID", User_ID), Eq("FilterID", FilterID), Key("EntityTypeID", EntityTypeID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
         }
     }
 }

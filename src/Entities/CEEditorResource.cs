@@ -21,7 +21,7 @@ namespace Base.Business.Entities
         public string Name { get; set; }
     }
 
-    public class CEEditorResource_JSON : CEEditorResource
+    public class CEEditorResource_JSON : CEEditorResource, IFileEntity
     {
         public string BaseDestinationFolderPath { get; set; }
         public string BaseUploadFolderPath { get; set; }

@@ -7,13 +7,15 @@ namespace Base.Business.Entities
 {
     public class CEEditorResourceCategory : CEntityBase
     {
+        // Request flags read by the service on this call: fields, so they are not stored as columns.
+        public bool IsSaveReferenceList;
+
         public int CategoryID { get; set; }
         public int DisplayOrder { get; set; }
         public CEEditorResourceCategoryComponents EditorResourceCategoryComponents { get; set; }
         public CEEditorResourceCategoryFiles EditorResourceCategoryFiles { get; set; }
         public CEEditorResources EditorResources { get; set; }
         public CEFiles FileList { get; set; }
-        public bool IsSaveReferenceList { get; set; }
         public CEEditorResourceCategorys ReferencedResourceCategorys { get; set; }
         public string CategoryName { get; set; }
     }
@@ -25,7 +27,6 @@ namespace Base.Business.Entities
     {
         CategoryID = 1L << 0,
         DisplayOrder = 1L << 1,
-        IsSaveReferenceList = 1L << 2,
-        CategoryName = 1L << 3,
+        CategoryName = 1L << 2,
     }
 }

@@ -7,10 +7,12 @@ namespace Base.Business.Entities
 {
     public class CEEditorResourceCategoryFile : CEntityBase
     {
+        // Request flags read by the service on this call: fields, so they are not stored as columns.
+        public bool IsSaveReferenceList;
+
         public int CategoryID { get; set; }
         public int ResourceID { get; set; }
         public int DisplayOrder { get; set; }
-        public bool IsSaveReferenceList { get; set; }
         public CEEditorResourceCategoryFiles ReferencedResourceCategoryFiles { get; set; }
         public string Name { get; set; }
     }
@@ -26,7 +28,6 @@ namespace Base.Business.Entities
         CategoryID = 1L << 0,
         ResourceID = 1L << 1,
         DisplayOrder = 1L << 2,
-        IsSaveReferenceList = 1L << 3,
-        Name = 1L << 4,
+        Name = 1L << 3,
     }
 }

@@ -7,9 +7,11 @@ namespace Base.Business.Entities
 {
     public class CEEditorSituation : CEntityBase
     {
+        // Request flags read by the service on this call: fields, so they are not stored as columns.
+        public bool IsSaveReferenceList;
+        public bool IsCascadeDeleteRationale;
+
         public int SituationID { get; set; }
-        public bool IsCascadeDeleteRationale { get; set; }
-        public bool IsSaveReferenceList { get; set; }
         public CEEditorRationales RationaleList { get; set; }
         public CEEditorSituations ReferencedSituations { get; set; }
         public CEEditorSituationRationales SituationRationales { get; set; }
@@ -24,11 +26,9 @@ namespace Base.Business.Entities
     public enum enColEditorSituation : long
     {
         SituationID = 1L << 0,
-        IsCascadeDeleteRationale = 1L << 1,
-        IsSaveReferenceList = 1L << 2,
-        ClassificationID = 1L << 3,
-        ScenarioGroupID = 1L << 4,
-        Name = 1L << 5,
+        ClassificationID = 1L << 1,
+        ScenarioGroupID = 1L << 2,
+        Name = 1L << 3,
         Situation_ID = SituationID,
     }
 }

@@ -7,9 +7,11 @@ namespace Base.Business.Entities
 {
     public class CEEditorSituationRationale : CEntityBase
     {
+        // Request flags read by the service on this call: fields, so they are not stored as columns.
+        public bool IsSaveReferenceList;
+
         public int SituationID { get; set; }
         public int RationaleID { get; set; }
-        public bool IsSaveReferenceList { get; set; }
         public CEEditorSituationRationales ReferencedRationales { get; set; }
         public int OverrideSortOrder { get; set; }
         public int PlatformCategoryID { get; set; }
@@ -31,11 +33,10 @@ namespace Base.Business.Entities
         None = 0,
         SituationID = 1L << 0,
         RationaleID = 1L << 1,
-        IsSaveReferenceList = 1L << 2,
-        OverrideSortOrder = 1L << 3,
-        PlatformCategoryID = 1L << 4,
-        PortfolioCategoryID = 1L << 5,
-        PortfolioPurposeID = 1L << 6,
-        Name = 1L << 7,
+        OverrideSortOrder = 1L << 2,
+        PlatformCategoryID = 1L << 3,
+        PortfolioCategoryID = 1L << 4,
+        PortfolioPurposeID = 1L << 5,
+        Name = 1L << 6,
     }
 }
