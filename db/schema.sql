@@ -992,6 +992,7 @@ CREATE TABLE "UserClassificationComponentSetting" (
     "ClassificationID" integer,
     "ComponentID" integer,
     "Name" text,
+    "Value" text,
     "TransactionID" integer,
     PRIMARY KEY ("UserID", "ClassificationID", "ComponentID", "Name")
 );

@@ -22,8 +22,7 @@ namespace Base.Business.Service
 				// A null list throws here, inside the try, so the transaction is rolled back.
 				for (int i = 0; i < list.Count; i++)
 				{
-					// This save is given no cnnTx.
-					list[i] = base.Save(AuthUserID, appSettings, list[i], saveComment);
+					list[i] = base.Save(AuthUserID, appSettings, list[i], saveComment, cnnTx);
 				}
 				cnnTx.Commit();
 				return list;

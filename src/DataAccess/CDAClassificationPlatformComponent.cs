@@ -9,9 +9,15 @@ namespace Base.Data.DataAccess.Generated
     {
         public CDAClassificationPlatformComponentBase() : base(null, "ClassificationPlatformID", "ComponentID") { }
 
+        /// <summary>Whether more than one editor group serves the component on the classification platform: 1 yes, 0 no, -1 no filter.</summary>
+        private static CFilter MultipleEditorGroups(int HasMultipleEditorGroups)
+        {
+            return Where("((SELECT count(*) FROM \"EditorGroup\" g WHERE g.\"ClassificationPlatformID\" = t.\"ClassificationPlatformID\" AND g.\"ComponentID\" = t.\"ComponentID\") > 1) = @p", HasMultipleEditorGroups == 1, HasMultipleEditorGroups != -1);
+        }
+
         public CEClassificationPlatformComponents GetByForeignKey(int AuthUserID, int ClassificationPlatform_ID, int Component_ID, int HasMultipleEditorGroups, enColClassificationPlatformComponent SortColumn, bool SortAscending, int PageSize, int PageNum)
         {
-            return Query(new[] { Key("ClassificationPlatformID", ClassificationPlatform_ID), Key("ComponentID", Component_ID), Custom("HasMultipleEditorGroups", HasMultipleEditorGroups) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("ClassificationPlatformID", ClassificationPlatform_ID), Key("ComponentID", Component_ID), MultipleEditorGroups(HasMultipleEditorGroups) }, SortColumn, SortAscending, PageSize, PageNum);
         }
 
         public CEClassificationPlatformComponent GetByPrimaryKey(int AuthUserID, int ClassificationPlatform_ID, int Component_ID)
@@ -21,7 +27,7 @@ namespace Base.Data.DataAccess.Generated
 
         public CEClassificationPlatformComponents GetSearchByForeignKey(int AuthUserID, int ClassificationPlatform_ID, int Component_ID, int HasMultipleEditorGroups, string Keyword, int PageSize, int PageNum, enColClassificationPlatformComponent SortColumn, bool SortAscending)
         {
-            return Query(new[] { Key("ClassificationPlatformID", ClassificationPlatform_ID), Key("ComponentID", Component_ID), Custom("HasMultipleEditorGroups", HasMultipleEditorGroups), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("ClassificationPlatformID", ClassificationPlatform_ID), Key("ComponentID", Component_ID), MultipleEditorGroups(HasMultipleEditorGroups), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
         }
     }
 }

@@ -11,6 +11,7 @@ namespace Base.Business.Entities
         public int ClassificationID { get; set; }
         public int ComponentID { get; set; }
         public string Name { get; set; }
+        public string Value { get; set; }
     }
 
     public class CEUserClassificationComponentSettings : List<CEUserClassificationComponentSetting> { }
@@ -23,5 +24,6 @@ namespace Base.Business.Entities
         ClassificationID = 1L << 1,
         ComponentID = 1L << 2,
         Name = 1L << 3,
+        Value = 1L << 4,
     }
 }
