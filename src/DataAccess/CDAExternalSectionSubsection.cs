@@ -9,9 +9,15 @@ namespace Base.Data.DataAccess
     {
         public CDAExternalSectionSubsection() : base(null, "SectionID", "SubsectionID") { }
 
+        /// <summary>The links of the sections of that presentation version (0 any).</summary>
+        private static CFilter Version(int PresentationVersionID)
+        {
+            return Join("EXISTS (SELECT 1 FROM \"ExternalSection\" s WHERE s.\"SectionID\" = t.\"SectionID\" AND s.\"PresentationVersionID\" = @p)", PresentationVersionID);
+        }
+
         public CEExternalSectionSubsections GetByForeignKey(int AuthUserID, int Section_ID, int Subsection_ID, int? SubsectionType_ID, int PresentationVersionID, enColExternalSectionSubsection SortColumn, bool SortAscending, int PageSize, int PageNum)
         {
-            return Query(new[] { Key("SectionID", Section_ID), Key("SubsectionID", Subsection_ID), Key("SubsectionTypeID", SubsectionType_ID), Key("PresentationVersionID", PresentationVersionID) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("SectionID", Section_ID), Key("SubsectionID", Subsection_ID), Key("SubsectionTypeID", SubsectionType_ID), Version(PresentationVersionID) }, SortColumn, SortAscending, PageSize, PageNum);
         }
 
         public CEExternalSectionSubsection GetByPrimaryKey(int AuthUserID, int Section_ID, int Subsection_ID)
@@ -21,7 +27,7 @@ namespace Base.Data.DataAccess
 
         public CEExternalSectionSubsections GetSearchByForeignKey(int AuthUserID, int Section_ID, int Subsection_ID, int? SubsectionType_ID, int PresentationVersionID, string Keyword, int PageSize, int PageNum, enColExternalSectionSubsection SortColumn, bool SortAscending)
         {
-            return Query(new[] { Key("SectionID", Section_ID), Key("SubsectionID", Subsection_ID), Key("SubsectionTypeID", SubsectionType_ID), Key("PresentationVersionID", PresentationVersionID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("SectionID", Section_ID), Key("SubsectionID", Subsection_ID), Key("SubsectionTypeID", SubsectionType_ID), Version(PresentationVersionID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
         }
     }
 }

@@ -11,7 +11,6 @@ namespace Base.Business.Entities
         public CEExternalSection[] Sections { get; set; }
         public CEExternalSectionSubsection[] SectionSubsections { get; set; }
         public int PresentationID { get; set; }
-        public bool IsPresentationActive { get; set; }
         public string Name { get; set; }
     }
 
@@ -22,7 +21,6 @@ namespace Base.Business.Entities
     {
         VersionID = 1L << 0,
         PresentationID = 1L << 1,
-        IsPresentationActive = 1L << 2,
-        Name = 1L << 3,
+        Name = 1L << 2,
     }
 }

@@ -12,7 +12,6 @@ namespace Base.Business.Entities
         public int OrderNo { get; set; }
         public string SubsectionDisplayName { get; set; }
         public int? SubsectionTypeID { get; set; }
-        public int PresentationVersionID { get; set; }
     }
 
     public class CEExternalSectionSubsections : List<CEExternalSectionSubsection> { }
@@ -26,6 +25,5 @@ namespace Base.Business.Entities
         OrderNo = 1L << 2,
         SubsectionDisplayName = 1L << 3,
         SubsectionTypeID = 1L << 4,
-        PresentationVersionID = 1L << 5,
     }
 }

@@ -11,8 +11,10 @@ namespace Base.Business.Entities
         public bool IsCurrent { get; set; }
         public bool IsDefault { get; set; }
         public string ModelID { get; set; }
-        public bool SetIsCurrentFlag { get; set; }
-        public bool SetIsDefaultFlag { get; set; }
+        /// <summary>Asks the save to clear IsCurrent on the user's other scenarios of the model and tag: a request flag, not a column.</summary>
+        public bool SetIsCurrentFlag;
+        /// <summary>Asks the save to clear IsDefault on the other scenarios of the model and tag: a request flag, not a column.</summary>
+        public bool SetIsDefaultFlag;
         public string Tag { get; set; }
         public int UserID { get; set; }
         public short ShareTypeID { get; set; }
@@ -29,11 +31,9 @@ namespace Base.Business.Entities
         IsCurrent = 1L << 1,
         IsDefault = 1L << 2,
         ModelID = 1L << 3,
-        SetIsCurrentFlag = 1L << 4,
-        SetIsDefaultFlag = 1L << 5,
-        Tag = 1L << 6,
-        UserID = 1L << 7,
-        ShareTypeID = 1L << 8,
-        Name = 1L << 9,
+        Tag = 1L << 4,
+        UserID = 1L << 5,
+        ShareTypeID = 1L << 6,
+        Name = 1L << 7,
     }
 }

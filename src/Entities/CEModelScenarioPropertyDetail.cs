@@ -10,7 +10,8 @@ namespace Base.Business.Entities
         public int ScenarioID { get; set; }
         public int ModelPropertyID { get; set; }
         public int ReferenceIndex { get; set; }
-        public bool IsModified { get; set; }
+        /// <summary>Whether a deep save of the scenario must write this value: save state, not a column.</summary>
+        public bool IsModified;
         public string Value { get; set; }
         public string ModelID { get; set; }
         public int UserID { get; set; }
@@ -26,10 +27,9 @@ namespace Base.Business.Entities
         ScenarioID = 1L << 0,
         ModelPropertyID = 1L << 1,
         ReferenceIndex = 1L << 2,
-        IsModified = 1L << 3,
-        Value = 1L << 4,
-        ModelID = 1L << 5,
-        UserID = 1L << 6,
-        ReferenceName = 1L << 7,
+        Value = 1L << 3,
+        ModelID = 1L << 4,
+        UserID = 1L << 5,
+        ReferenceName = 1L << 6,
     }
 }
