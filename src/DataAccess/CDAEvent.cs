@@ -9,9 +9,15 @@ namespace Base.Data.DataAccess
     {
         public CDAEvent() : base("EventID", "EventID") { }
 
+        /// <summary>The Search text in the name (IsNameSearch 1), in the code (0), or in any text column (-1).</summary>
+        private static CFilter NameOrCode(string Search, int IsNameSearch)
+        {
+            return IsNameSearch == -1 ? Kw(Search) : Like(IsNameSearch == 1 ? "Name" : "Code", Search);
+        }
+
         public CEEvents GetByForeignKey(int AuthUserID, int? User_ID, string Search, int IsNameSearch, enColEvent SortColumn, bool SortAscending, int PageSize, int PageNum)
         {
-            return Query(new[] { Key("UserID", User_ID), Kw(Search), Custom("IsNameSearch", IsNameSearch) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("UserID", User_ID), NameOrCode(Search, IsNameSearch) }, SortColumn, SortAscending, PageSize, PageNum);
         }
 
         public CEEvent GetByPrimaryKey(int AuthUserID, int Event_ID)
@@ -21,7 +27,7 @@ namespace Base.Data.DataAccess
 
         public CEEvents GetSearchByForeignKey(int AuthUserID, int? User_ID, string Search, int IsNameSearch, string Keyword, int PageSize, int PageNum, enColEvent SortColumn, bool SortAscending)
         {
-            return Query(new[] { Key("UserID", User_ID), Kw(Search), Custom("IsNameSearch", IsNameSearch), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("UserID", User_ID), NameOrCode(Search, IsNameSearch), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Base.Data.DataAccess
 
         public CEKeyOpinionLeaderStudys GetByForeignKey(int AuthUserID, int KeyOpinionLeader_ID, int Study_ID, string FilterID, enColKeyOpinionLeaderStudy SortColumn, bool SortAscending, int PageSize, int PageNum)
         {
-            return Query(new[] { Key("KeyOpinionLeaderID", KeyOpinionLeader_ID), Key("StudyID", Study_ID), Custom("FilterID", FilterID) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("KeyOpinionLeaderID", KeyOpinionLeader_ID), Key("StudyID", Study_ID), CDAStudy.InUserFilter(AuthUserID, FilterID) }, SortColumn, SortAscending, PageSize, PageNum);
         }
 
         public CEKeyOpinionLeaderStudy GetByPrimaryKey(int AuthUserID, int KeyOpinionLeader_ID, int Study_ID)
@@ -21,7 +21,7 @@ namespace Base.Data.DataAccess
 
         public CEKeyOpinionLeaderStudys GetSearchByForeignKey(int AuthUserID, int KeyOpinionLeader_ID, int Study_ID, string FilterID, string Keyword, int PageSize, int PageNum, enColKeyOpinionLeaderStudy SortColumn, bool SortAscending)
         {
-            return Query(new[] { Key("KeyOpinionLeaderID", KeyOpinionLeader_ID), Key("StudyID", Study_ID), Custom("FilterID", FilterID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("KeyOpinionLeaderID", KeyOpinionLeader_ID), Key("StudyID", Study_ID), CDAStudy.InUserFilter(AuthUserID, FilterID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
         }
     }
 }

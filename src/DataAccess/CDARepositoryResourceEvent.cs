@@ -9,6 +9,12 @@ namespace Base.Data.DataAccess
     {
         public CDARepositoryResourceEvent() : base("RepositoryResourceEventID", "ResourceID", "EventID") { }
 
+        /// <summary>CanAdmin 1: the links to resources the caller owns and so may administer; 0: to the others; -1: no filter.</summary>
+        private static CFilter Administered(int AuthUserID, int CanAdmin)
+        {
+            return Where((CanAdmin == 0 ? "NOT " : "") + "EXISTS (SELECT 1 FROM \"RepositoryResource\" r WHERE r.\"ResourceID\" = t.\"ResourceID\" AND r.\"UserID\" = @p)", AuthUserID, CanAdmin != -1);
+        }
+
         public CERepositoryResourceEvents GetByForeignKey(int AuthUserID, int Resource_ID)
         {
             return Query(new[] { Key("ResourceID", Resource_ID) }, null, true, 0, 0);
@@ -16,7 +22,7 @@ namespace Base.Data.DataAccess
 
         public CERepositoryResourceEvents GetByForeignKey(int AuthUserID, int Resource_ID, int Event_ID, int DocumentType_ID, string Search, int CanAdmin, enColRepositoryResourceEvent SortColumn, bool SortAscending, int PageSize, int PageNum)
         {
-            return Query(new[] { Key("ResourceID", Resource_ID), Key("EventID", Event_ID), Key("DocumentTypeID", DocumentType_ID), Kw(Search), Flag("CanAdmin", CanAdmin) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("ResourceID", Resource_ID), Key("EventID", Event_ID), Key("DocumentTypeID", DocumentType_ID), Kw(Search), Administered(AuthUserID, CanAdmin) }, SortColumn, SortAscending, PageSize, PageNum);
         }
 
         public CERepositoryResourceEvent GetByPrimaryKey(int AuthUserID, int Resource_ID, int Event_ID)
@@ -26,7 +32,7 @@ namespace Base.Data.DataAccess
 
         public CERepositoryResourceEvents GetSearchByForeignKey(int AuthUserID, int Resource_ID, int Event_ID, int DocumentType_ID, string Search, int CanAdmin, string Keyword, int PageSize, int PageNum, enColRepositoryResourceEvent SortColumn, bool SortAscending)
         {
-            return Query(new[] { Key("ResourceID", Resource_ID), Key("EventID", Event_ID), Key("DocumentTypeID", DocumentType_ID), Kw(Search), Flag("CanAdmin", CanAdmin), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("ResourceID", Resource_ID), Key("EventID", Event_ID), Key("DocumentTypeID", DocumentType_ID), Kw(Search), Administered(AuthUserID, CanAdmin), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
         }
     }
 }

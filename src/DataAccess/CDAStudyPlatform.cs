@@ -11,7 +11,7 @@ namespace Base.Data.DataAccess
 
         public CEStudyPlatforms GetByForeignKey(int AuthUserID, int Study_ID, int Platform_ID, string FilterID, enColStudyPlatform SortColumn, bool SortAscending, int PageSize, int PageNum)
         {
-            return Query(new[] { Key("StudyID", Study_ID), Key("PlatformID", Platform_ID), Custom("FilterID", FilterID) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("StudyID", Study_ID), Key("PlatformID", Platform_ID), CDAStudy.InUserFilter(AuthUserID, FilterID) }, SortColumn, SortAscending, PageSize, PageNum);
         }
 
         public CEStudyPlatform GetByPrimaryKey(int AuthUserID, int Study_ID, int Platform_ID)
@@ -21,7 +21,7 @@ namespace Base.Data.DataAccess
 
         public CEStudyPlatforms GetSearchByForeignKey(int AuthUserID, int Study_ID, int Platform_ID, string FilterID, string Keyword, int PageSize, int PageNum, enColStudyPlatform SortColumn, bool SortAscending)
         {
-            return Query(new[] { Key("StudyID", Study_ID), Key("PlatformID", Platform_ID), Custom("FilterID", FilterID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("StudyID", Study_ID), Key("PlatformID", Platform_ID), CDAStudy.InUserFilter(AuthUserID, FilterID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
         }
     }
 }

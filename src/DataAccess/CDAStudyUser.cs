@@ -11,7 +11,7 @@ namespace Base.Data.DataAccess
 
         public CEStudyUsers GetByForeignKey(int AuthUserID, int Study_ID, int User_ID, string FilterID, enColStudyUser SortColumn, bool SortAscending, int PageSize, int PageNum)
         {
-            return Query(new[] { Key("StudyID", Study_ID), Key("UserID", User_ID), Custom("FilterID", FilterID) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("StudyID", Study_ID), Key("UserID", User_ID), CDAStudy.InUserFilter(AuthUserID, FilterID) }, SortColumn, SortAscending, PageSize, PageNum);
         }
 
         public CEStudyUser GetByPrimaryKey(int AuthUserID, int Study_ID, int User_ID)
@@ -21,7 +21,7 @@ namespace Base.Data.DataAccess
 
         public CEStudyUsers GetSearchByForeignKey(int AuthUserID, int Study_ID, int User_ID, string FilterID, string Keyword, int PageSize, int PageNum, enColStudyUser SortColumn, bool SortAscending)
         {
-            return Query(new[] { Key("StudyID", Study_ID), Key("UserID", User_ID), Custom("FilterID", FilterID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("StudyID", Study_ID), Key("UserID", User_ID), CDAStudy.InUserFilter(AuthUserID, FilterID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
         }
     }
 }

@@ -14,6 +14,9 @@ namespace Base.Business.Entities
         public CERepositoryResourceEvents Resources { get; set; }
         public int? UserID { get; set; }
         public string Name { get; set; }
+        public string Code { get; set; }
+        public DateTime? StartDate { get; set; }
+        public DateTime? EndDate { get; set; }
     }
 
     public class CEEvents : List<CEEvent> { }
@@ -25,5 +28,8 @@ namespace Base.Business.Entities
         EventID = 1L << 0,
         UserID = 1L << 1,
         Name = 1L << 2,
+        Code = 1L << 3,
+        StartDate = 1L << 4,
+        EndDate = 1L << 5,
     }
 }

@@ -19,6 +19,7 @@ namespace Base.Business.Entities
         public string UploadProfileImageFileName { get; set; }
         public int? CompanyUserID { get; set; }
         public bool HasDevelopmentPlan { get; set; }
+        public string Name { get; set; }
     }
 
     public class CEKeyOpinionLeaders : List<CEKeyOpinionLeader> { }
@@ -33,6 +34,7 @@ namespace Base.Business.Entities
         UploadProfileImageFileName = 1L << 4,
         CompanyUserID = 1L << 5,
         HasDevelopmentPlan = 1L << 6,
+        Name = 1L << 7,
         KeyOpinionLeader_ID = KeyOpinionLeaderID,
     }
 }

@@ -17,6 +17,8 @@ namespace Base.Business.Entities
         public int ClassificationID { get; set; }
         public int ComponentID { get; set; }
         public string Name { get; set; }
+        public DateTime? StartDate { get; set; }
+        public DateTime? EndDate { get; set; }
     }
 
     public class CEStudys : List<CEStudy> { }
@@ -29,5 +31,7 @@ namespace Base.Business.Entities
         ClassificationID = 1L << 2,
         ComponentID = 1L << 3,
         Name = 1L << 4,
+        StartDate = 1L << 5,
+        EndDate = 1L << 6,
     }
 }
