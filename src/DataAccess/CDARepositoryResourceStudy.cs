@@ -9,15 +9,9 @@ namespace Base.Data.DataAccess
     {
         public CDARepositoryResourceStudy() : base(null, "StudyID") { }
 
-        /// <summary>The links of the studies listed in FilterID, a comma-separated list of study ids.</summary>
-        private static CFilter Studies(string FilterID)
-        {
-            return Join("t.\"StudyID\"::text = ANY (string_to_array(replace(@p, ' ', ''), ','))", FilterID);
-        }
-
         public CERepositoryResourceStudys GetByForeignKey(int AuthUserID, int Resource_ID, int Study_ID, string FilterID, enColRepositoryResourceStudy SortColumn, bool SortAscending, int PageSize, int PageNum)
         {
-            return Query(new[] { Key("ResourceID", Resource_ID), Key("StudyID", Study_ID), Studies(FilterID) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("ResourceID", Resource_ID), Key("StudyID", Study_ID), CDAStudy.InUserFilter(AuthUserID, FilterID) }, SortColumn, SortAscending, PageSize, PageNum);
         }
 
         public CERepositoryResourceStudy GetByPrimaryKey(int AuthUserID, int Study_ID)
@@ -27,7 +21,7 @@ namespace Base.Data.DataAccess
 
         public CERepositoryResourceStudys GetSearchByForeignKey(int AuthUserID, int Resource_ID, int Study_ID, string FilterID, string Keyword, int PageSize, int PageNum, enColRepositoryResourceStudy SortColumn, bool SortAscending)
         {
-            return Query(new[] { Key("ResourceID", Resource_ID), Key("StudyID", Study_ID), Studies(FilterID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("ResourceID", Resource_ID), Key("StudyID", Study_ID), CDAStudy.InUserFilter(AuthUserID, FilterID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
         }
     }
 }

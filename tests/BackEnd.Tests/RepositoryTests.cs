@@ -57,7 +57,13 @@ namespace BackEnd.Tests
             int study1 = ++_next, study2 = ++_next, study3 = ++_next;
             foreach (int study in new[] { study1, study2, study3 })
                 new CSRepositoryResourceStudy().Save(0, null, new CERepositoryResourceStudy { StudyID = study, ResourceID = 4 }, "");
-            int[] listed = new CSRepositoryResourceStudy().GetByForeignKey(0, 4, 0, study1 + ", " + study3).Select(x => x.StudyID).ToArray();
+            string filter = Unique("f");
+            new CSEditorTempUserFilterValue().SaveAllByFilterEntityType(0, null, filter, 0, new CEEditorTempUserFilterValues
+            {
+                new CEEditorTempUserFilterValue { FilterID = filter, UserID = 0, EntityTypeID = 1, ItemID = study1 },
+                new CEEditorTempUserFilterValue { FilterID = filter, UserID = 0, EntityTypeID = 1, ItemID = study3 }
+            }, true, false, null);
+            int[] listed = new CSRepositoryResourceStudy().GetByForeignKey(0, 4, 0, filter).Select(x => x.StudyID).OrderBy(x => x).ToArray();
             Assert.Equal(new[] { study1, study3 }, listed);
         }
 
