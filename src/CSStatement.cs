@@ -196,9 +196,7 @@ namespace Base.Business.Service
                     contentRefIDs = new Dictionary<int, int>();
                     contentRefDelStatus = new Dictionary<int, bool>();
 
-                    // Throws if StatementReferenceFiles is null, because the null check comes only
-                    // after this loop.
-                    foreach (var item in objJSON.StatementReferenceFiles)
+                    foreach (var item in objJSON.StatementReferenceFiles ?? new CEReferenceFiles())
                     {
                         if (item.EditType == 2)
                         {

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Base.Business.Entities;
 using Base.Data.DataAccess.Generated;
 using Welravia.Web.Utils;
@@ -27,14 +28,29 @@ namespace Base.Data.DataAccess
             return Where(known ? "EXISTS (" + Owners[FilterBridgeTypeID] + ")" : "FALSE AND @p = 0", FilterBridgeFileItemID, FilterBridgeTypeID != 0 || FilterBridgeFileItemID != 0);
         }
 
+        /// <summary>Files of editor criteria (bridge type 1) carry the criteria link they were found through.</summary>
+        private static CEFiles CriteriaLinks(CEFiles files, int FilterBridgeFileItemID, int FilterBridgeTypeID)
+        {
+            if (FilterBridgeTypeID != 1 || files.Count == 0) return files;
+            CEEditorCriteriaFiles links = new CDAEditorCriteriaFile().GetByForeignKey(0, FilterBridgeFileItemID, 0, enColEditorCriteriaFile.DefaultSortColumn, true, 0, 0);
+            foreach (CEFile file in files)
+            {
+                CEEditorCriteriaFile link = links.FirstOrDefault(l => l.FileID == file.FileID);
+                if (link == null) continue;
+                file.EditorCriteriaFileID = link.EditorCriteriaFileID;
+                file.EditorCriteriaID = link.EditorCriteriaID;
+            }
+            return files;
+        }
+
         public CEFiles GetByForeignKey(int AuthUserID, int IsExternal, int FilterBridgeFileItemID, int FilterBridgeTypeID, string SearchExternalMD5, int IsExternalLinkSearch)
         {
-            return Query(new[] { Flag("IsExternal", IsExternal), Bridge(FilterBridgeFileItemID, FilterBridgeTypeID), Like("ExternalMD5", SearchExternalMD5), Where("(\"ExternalMD5\" IS NOT NULL) = (@p = 1)", IsExternalLinkSearch, IsExternalLinkSearch != -1) }, null, true, 0, 0);
+            return CriteriaLinks(Query(new[] { Flag("IsExternal", IsExternal), Bridge(FilterBridgeFileItemID, FilterBridgeTypeID), Like("ExternalMD5", SearchExternalMD5), Where("(\"ExternalMD5\" IS NOT NULL) = (@p = 1)", IsExternalLinkSearch, IsExternalLinkSearch != -1) }, null, true, 0, 0), FilterBridgeFileItemID, FilterBridgeTypeID);
         }
 
         public CEFiles GetByForeignKey(int AuthUserID, int IsExternal, int FilterBridgeFileItemID, int FilterBridgeTypeID, string SearchExternalMD5, int IsExternalLinkSearch, enColFile SortColumn, bool SortAscending, int PageSize, int PageNum)
         {
-            return Query(new[] { Flag("IsExternal", IsExternal), Bridge(FilterBridgeFileItemID, FilterBridgeTypeID), Like("ExternalMD5", SearchExternalMD5), Where("(\"ExternalMD5\" IS NOT NULL) = (@p = 1)", IsExternalLinkSearch, IsExternalLinkSearch != -1) }, SortColumn, SortAscending, PageSize, PageNum);
+            return CriteriaLinks(Query(new[] { Flag("IsExternal", IsExternal), Bridge(FilterBridgeFileItemID, FilterBridgeTypeID), Like("ExternalMD5", SearchExternalMD5), Where("(\"ExternalMD5\" IS NOT NULL) = (@p = 1)", IsExternalLinkSearch, IsExternalLinkSearch != -1) }, SortColumn, SortAscending, PageSize, PageNum), FilterBridgeFileItemID, FilterBridgeTypeID);
         }
 
         public CEFile GetByPrimaryKey(int AuthUserID, int File_ID)
@@ -44,7 +60,7 @@ namespace Base.Data.DataAccess
 
         public CEFiles GetSearchByForeignKey(int AuthUserID, int IsExternal, int FilterBridgeFileItemID, int FilterBridgeTypeID, string SearchExternalMD5, int IsExternalLinkSearch, string Keyword, int PageSize, int PageNum, enColFile SortColumn, bool SortAscending)
         {
-            return Query(new[] { Flag("IsExternal", IsExternal), Bridge(FilterBridgeFileItemID, FilterBridgeTypeID), Like("ExternalMD5", SearchExternalMD5), Where("(\"ExternalMD5\" IS NOT NULL) = (@p = 1)", IsExternalLinkSearch, IsExternalLinkSearch != -1), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+            return CriteriaLinks(Query(new[] { Flag("IsExternal", IsExternal), Bridge(FilterBridgeFileItemID, FilterBridgeTypeID), Like("ExternalMD5", SearchExternalMD5), Where("(\"ExternalMD5\" IS NOT NULL) = (@p = 1)", IsExternalLinkSearch, IsExternalLinkSearch != -1), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum), FilterBridgeFileItemID, FilterBridgeTypeID);
         }
     }
 }

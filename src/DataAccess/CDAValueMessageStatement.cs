@@ -9,14 +9,26 @@ namespace Base.Data.DataAccess
     {
         public CDAValueMessageStatement() : base("ValueMessageStatementID", "ValueMessageID", "StatementID") { }
 
+        /// <summary>The rows of the value messages linked to the criteria.</summary>
+        private static CFilter FilterEditorCriteria(int FilterEditorCriteriaID)
+        {
+            return Join("EXISTS (SELECT 1 FROM \"EditorCriteriaValueMessage\" o WHERE o.\"ValueMessageID\" = t.\"ValueMessageID\" AND o.\"EditorCriteriaID\" = @p)", FilterEditorCriteriaID);
+        }
+
+        /// <summary>The rows of the value messages linked to any criteria of the editor group.</summary>
+        private static CFilter FilterAllCriteriaEditorGroup(int FilterAllCriteriaEditorGroupID)
+        {
+            return Join("EXISTS (SELECT 1 FROM \"EditorCriteriaValueMessage\" o JOIN \"EditorGroupCriteria\" g ON g.\"EditorCriteriaID\" = o.\"EditorCriteriaID\" WHERE o.\"ValueMessageID\" = t.\"ValueMessageID\" AND g.\"EditorGroupID\" = @p)", FilterAllCriteriaEditorGroupID);
+        }
+
         public CEValueMessageStatements GetByForeignKey(int AuthUserID, int ValueMessage_ID, int Statement_ID, int FilterEditorCriteriaID, int FilterAllCriteriaEditorGroupID)
         {
-            return Query(new[] { Key("ValueMessageID", ValueMessage_ID), Key("StatementID", Statement_ID), Custom("FilterEditorCriteriaID", FilterEditorCriteriaID), Custom("FilterAllCriteriaEditorGroupID", FilterAllCriteriaEditorGroupID) }, null, true, 0, 0);
+            return Query(new[] { Key("ValueMessageID", ValueMessage_ID), Key("StatementID", Statement_ID), FilterEditorCriteria(FilterEditorCriteriaID), FilterAllCriteriaEditorGroup(FilterAllCriteriaEditorGroupID) }, null, true, 0, 0);
         }
 
         public CEValueMessageStatements GetByForeignKey(int AuthUserID, int ValueMessage_ID, int Statement_ID, int FilterEditorCriteriaID, int FilterAllCriteriaEditorGroupID, enColValueMessageStatement SortColumn, bool SortAscending, int PageSize, int PageNum)
         {
-            return Query(new[] { Key("ValueMessageID", ValueMessage_ID), Key("StatementID", Statement_ID), Custom("FilterEditorCriteriaID", FilterEditorCriteriaID), Custom("FilterAllCriteriaEditorGroupID", FilterAllCriteriaEditorGroupID) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("ValueMessageID", ValueMessage_ID), Key("StatementID", Statement_ID), FilterEditorCriteria(FilterEditorCriteriaID), FilterAllCriteriaEditorGroup(FilterAllCriteriaEditorGroupID) }, SortColumn, SortAscending, PageSize, PageNum);
         }
 
         public CEValueMessageStatement GetByPrimaryKey(int AuthUserID, int ValueMessage_ID, int Statement_ID)
@@ -26,7 +38,7 @@ namespace Base.Data.DataAccess
 
         public CEValueMessageStatements GetSearchByForeignKey(int AuthUserID, int ValueMessage_ID, int Statement_ID, int FilterEditorCriteriaID, int FilterAllCriteriaEditorGroupID, string Keyword, int PageSize, int PageNum, enColValueMessageStatement SortColumn, bool SortAscending)
         {
-            return Query(new[] { Key("ValueMessageID", ValueMessage_ID), Key("StatementID", Statement_ID), Custom("FilterEditorCriteriaID", FilterEditorCriteriaID), Custom("FilterAllCriteriaEditorGroupID", FilterAllCriteriaEditorGroupID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
+            return Query(new[] { Key("ValueMessageID", ValueMessage_ID), Key("StatementID", Statement_ID), FilterEditorCriteria(FilterEditorCriteriaID), FilterAllCriteriaEditorGroup(FilterAllCriteriaEditorGroupID), Kw(Keyword) }, SortColumn, SortAscending, PageSize, PageNum);
         }
     }
 }

@@ -18,6 +18,12 @@ namespace Base.Business.Entities
     public class CEContent_JSON : CEContent
     {
         public int TempContentID { get; set; }
+
+        /// <summary>Whether the content carries the temp ID by which rows of the same request refer to it.</summary>
+        public bool HasTempID()
+        {
+            return TempContentID != 0;
+        }
     }
 
     public class CEContents : List<CEContent> { }

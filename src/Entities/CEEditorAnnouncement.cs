@@ -15,6 +15,7 @@ namespace Base.Business.Entities
         public int? ContentID { get; set; }
         public bool IsViewed { get; set; }
         public string Name { get; set; }
+        public DateTime? ExpireDate { get; set; }
     }
 
     public class CEEditorAnnouncements : List<CEEditorAnnouncement> { }
@@ -31,5 +32,6 @@ namespace Base.Business.Entities
         ContentID = 1L << 5,
         IsViewed = 1L << 6,
         Name = 1L << 7,
+        ExpireDate = 1L << 8,
     }
 }

@@ -18,6 +18,18 @@ namespace Base.Business.Entities
         public bool IsEditable { get; set; }
         public bool CanDelete { get; set; }
         public string Name { get; set; }
+        /// <summary>Whether the criteria shows the value messages of every criteria in its editor group.</summary>
+        public bool IsViewAll { get; set; }
+
+        public bool IsValueMessageForeignType()
+        {
+            return EditorForeignTypeID == (int)enCEEditorForeignType.ValueMessage;
+        }
+
+        public bool IsViewAllMode()
+        {
+            return IsViewAll;
+        }
     }
 
     public class CEEditorCriteria_JSON : CEEditorCriteria, IFileEntity
@@ -26,6 +38,7 @@ namespace Base.Business.Entities
         public string BaseUploadFolderPath { get; set; }
         public object CalculateMD5 { get; set; }
         public CEEditorGroupCriterias EditorGroupCriteriaList { get; set; }
+        public new CEEditorCriteriaFile_JSON[] EditorCriteriaFiles { get; set; }
         public bool IsDeepSaveEditorGroupCriteria { get; set; }
     }
 
@@ -39,5 +52,6 @@ namespace Base.Business.Entities
         IsEditable = 1L << 2,
         CanDelete = 1L << 3,
         Name = 1L << 4,
+        IsViewAll = 1L << 5,
     }
 }

@@ -11,7 +11,7 @@ namespace Base.Business.Entities
         public int ValueMessageID { get; set; }
         public int DisplayOrder { get; set; }
         public bool IsSaveReferenceList { get; set; }
-        public CEValueMessages ReferencedCriteriaValueMessage { get; set; }
+        public CEEditorCriteriaValueMessages ReferencedCriteriaValueMessage { get; set; }
         public CEValueMessage ValueMessageItem { get; set; }
         public int EditorCriteriaValueMessageID { get; set; }
         public string Name { get; set; }

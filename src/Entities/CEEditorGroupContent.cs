@@ -20,6 +20,12 @@ namespace Base.Business.Entities
         public int EditType { get; set; }
         public int TempContentID { get; set; }
         public int TempParentContentID { get; set; }
+
+        /// <summary>Whether the row points at a content created in the same request (a temp ID and no real ID yet).</summary>
+        public bool HasTempContentID()
+        {
+            return TempContentID != 0 && ContentID <= 0;
+        }
     }
 
     public class CEEditorGroupContents : List<CEEditorGroupContent> { }

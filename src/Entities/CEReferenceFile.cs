@@ -11,7 +11,6 @@ namespace Base.Business.Entities
         public int FileID { get; set; }
         public int EditType { get; set; }
         public CEFile TempFileItem { get; set; }
-        public int ValueMessageID { get; set; }
         public int DisplayOrder { get; set; }
         public string Name { get; set; }
     }
@@ -24,8 +23,7 @@ namespace Base.Business.Entities
         StatementID = 1L << 0,
         FileID = 1L << 1,
         EditType = 1L << 2,
-        ValueMessageID = 1L << 3,
-        DisplayOrder = 1L << 4,
-        Name = 1L << 5,
+        DisplayOrder = 1L << 3,
+        Name = 1L << 4,
     }
 }

@@ -12,12 +12,13 @@ namespace Base.Business.Entities
         public CEStatementContents StatementContentList { get; set; }
         public CEReferenceFiles StatementReferenceFiles { get; set; }
         public CERepositoryResourceStatements StatementResources { get; set; }
-        public int ValueMessageID { get; set; }
         public string Name { get; set; }
     }
 
-    public class CEStatement_JSON : CEStatement
+    public class CEStatement_JSON : CEStatement, IFileEntity
     {
+        public string BaseDestinationFolderPath { get; set; }
+        public string BaseUploadFolderPath { get; set; }
         public CEContent_JSON[] ContentList { get; set; }
     }
 
@@ -28,7 +29,6 @@ namespace Base.Business.Entities
     {
         Undefined = 0,
         StatementID = 1L << 0,
-        ValueMessageID = 1L << 1,
-        Name = 1L << 2,
+        Name = 1L << 1,
     }
 }

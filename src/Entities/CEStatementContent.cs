@@ -14,6 +14,12 @@ namespace Base.Business.Entities
         public CEContent TempContentItem { get; set; }
         public int DisplayOrder { get; set; }
         public string Name { get; set; }
+
+        /// <summary>Whether the link points at a content created in the same request (a temp ID and no real ID yet).</summary>
+        public bool HasTempContentID()
+        {
+            return TempContentID != 0 && ContentID <= 0;
+        }
     }
 
     public class CEStatementContents : List<CEStatementContent> { }

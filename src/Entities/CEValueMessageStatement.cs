@@ -26,6 +26,12 @@ namespace Base.Business.Entities
         public int RuleExpressionID { get; set; }
         public int TextForeignType { get; set; }
         public int ValueMessageStatementID { get; set; }
+
+        /// <summary>Whether the link points at a statement created in the same request (a temp ID and no real ID yet).</summary>
+        public bool IsTemp()
+        {
+            return TempID != 0 && StatementID <= 0;
+        }
     }
 
     public class CEValueMessageStatements : List<CEValueMessageStatement> { }
