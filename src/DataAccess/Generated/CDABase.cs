@@ -119,13 +119,6 @@ namespace Base.Data.DataAccess.Generated
             return new CFilter { Sql = active ? sql : null, Value = value };
         }
 
-        /// <summary>A filter that this table does not define yet: an unset value filters nothing, a set one is refused.</summary>
-        protected static CFilter Custom(string name, object value)
-        {
-            if (Join("", value).Sql == null) return new CFilter();
-            throw new NotSupportedException(typeof(TEntity).Name + " has no filter " + name);
-        }
-
         /// <summary>A condition through a related table, applied when the value is set (not 0, -1, null or "").</summary>
         protected static CFilter Join(string sql, object value)
         {
