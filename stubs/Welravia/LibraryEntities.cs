@@ -29,11 +29,8 @@ namespace Welravia.Library.Entities
         public string LogFolder { get; set; }
     }
 
-    public class CValidationResult
-    {
-        public List<string> Errors { get; } = new List<string>();
-        public bool IsValid { get { return Errors.Count == 0; } }
-    }
+    /// <summary>The result of a service's Validate: the services return it empty.</summary>
+    public class CValidationResult { }
 
     /// <summary>A SQL command with its parameters that a caller hands to the data access.</summary>
     public interface IServiceAction
@@ -54,9 +51,6 @@ namespace Welravia.Library.Entities
             return v == DBNull.Value ? null : v;
         }
         public int GetInt32(string name) { object v = GetValue(name); return v == null ? 0 : Convert.ToInt32(v); }
-        public long GetInt64(string name) { object v = GetValue(name); return v == null ? 0 : Convert.ToInt64(v); }
         public string GetString(string name) { object v = GetValue(name); return v == null ? null : Convert.ToString(v); }
-        public bool GetBoolean(string name) { object v = GetValue(name); return v != null && Convert.ToBoolean(v); }
-        public DateTime GetDateTime(string name) { object v = GetValue(name); return v == null ? DateTime.MinValue : Convert.ToDateTime(v); }
     }
 }
