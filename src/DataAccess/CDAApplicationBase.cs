@@ -97,7 +97,7 @@ namespace Base.Data.DataAccess
             string sql = View(AuthUserID, false, ViewType, FilterID, FilterType, Search, CanAdmin, 0, values);
             if (sql == null) return new CEntitySummaryBases();
             sql += " ORDER BY \"Name\"" + (SortAscending ? " ASC" : " DESC") + ", \"EntityType\", \"EntityID\"";
-            if (PageSize > 0) sql += " LIMIT " + PageSize + " OFFSET " + (Math.Max(PageNum, 1) - 1) * PageSize;
+            sql += CDAExec.Page(PageSize, PageNum);
             return Read<CEntitySummaryBases, CEntitySummaryBase>(sql, values);
         }
 
@@ -213,7 +213,7 @@ namespace Base.Data.DataAccess
                 .Where(c => c != 0 && ((long)c & ((long)c - 1)) == 0 && ((enColUser)SortColumn & c) == c).Select(c => c.ToString()).Concat(new[] { "UserID" }).Distinct();
             string sql = "SELECT t.\"UserID\", t.\"Username\", t.\"Email\", t.\"IsDeleted\" FROM \"User\" t WHERE " + string.Join(" AND ", where)
                 + " ORDER BY " + string.Join(", ", order.Select(c => "t.\"" + c + "\"" + dir));
-            if (PageSize > 0) sql += " LIMIT " + PageSize + " OFFSET " + (Math.Max(PageNum, 1) - 1) * PageSize;
+            sql += CDAExec.Page(PageSize, PageNum);
             return Read<CUserBaseDetails, CUserBaseDetail>(sql, values);
         }
 

@@ -12,7 +12,6 @@ namespace BackEnd.Tests
 {
     public class AccessTests : DbTest
     {
-        private static int _next = new Random().Next(100000, 900000);
 
         private class TokenHandler : IEntityLayerHandler
         {

@@ -13,7 +13,6 @@ namespace BackEnd.Tests
 
     public class ApplicationViewTests : DbTest
     {
-        private static int _next = new Random().Next(100000, 900000);
 
         private readonly string _tag = Unique("view");
         private readonly int _owner = ++_next;

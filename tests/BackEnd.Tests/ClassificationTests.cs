@@ -9,7 +9,6 @@ namespace BackEnd.Tests
 {
     public class ClassificationTests : DbTest
     {
-        private static int _next = new Random().Next(100000, 900000);
 
         private static int Group(int classificationPlatform, int component)
         {

@@ -9,7 +9,6 @@ namespace BackEnd.Tests
 {
     public class EditorCriteriaTests : DbTest
     {
-        private static int _next = new Random().Next(1000000, 9000000);
         private static int Next() { return ++_next; }
 
         private const int VM = (int)enCEEditorForeignType.ValueMessage;

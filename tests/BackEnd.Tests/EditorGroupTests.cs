@@ -8,7 +8,6 @@ namespace BackEnd.Tests
 {
     public class EditorGroupTests : DbTest
     {
-        private static int _next = new Random().Next(1000000, 9000000);
         private static int Next() { return ++_next; }
 
         private const int CRITERIA = (int)enCEEditorForeignType.EditorCriteria;
@@ -69,7 +68,7 @@ namespace BackEnd.Tests
             perms.Save(0, null, new CEEditorGroupForeignPermission { EditorGroupID = permGroup, EditorForeignTypeID = CRITERIA, EntityID = vmCriteria }, "");
             string[] Perms(int type, int entity, int parent_) { return perms.GetByForeignKey(0, permGroup, type, entity, parent_).Select(p => p.EditorForeignTypeID + "_" + p.EntityID).ToArray(); }
             Assert.Equal(3, Perms(0, 0, 0).Length);
-            Assert.Equal(new[] { CRITERIA + "_" + vmCriteria, CRITERIA + "_" + vm }, Perms(CRITERIA, 0, 0));
+            Assert.Equal(new[] { CRITERIA + "_" + vm, CRITERIA + "_" + vmCriteria }, Perms(CRITERIA, 0, 0));
             Assert.Equal(new[] { vmType + "_" + vm, CRITERIA + "_" + vm }, Perms(0, vm, 0));
             Assert.Equal(new[] { vmType + "_" + vm }, Perms(0, 0, vmCriteria));
         }

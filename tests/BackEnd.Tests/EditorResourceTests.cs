@@ -10,7 +10,6 @@ namespace BackEnd.Tests
 {
     public class EditorResourceTests : DbTest, IDisposable
     {
-        private static int _next = new Random().Next(100000, 900000);
         private readonly List<string> _folders = new List<string>();
 
         public void Dispose()

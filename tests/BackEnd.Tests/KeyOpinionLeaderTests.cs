@@ -10,7 +10,6 @@ namespace BackEnd.Tests
 {
     public class KeyOpinionLeaderTests : DbTest
     {
-        private static int _next = new Random().Next(100000, 900000);
 
         /// <summary>A repository resource owned by the user.</summary>
         internal static int Resource(int owner)

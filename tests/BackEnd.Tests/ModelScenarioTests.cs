@@ -8,7 +8,6 @@ namespace BackEnd.Tests
 {
     public class ModelScenarioTests : DbTest
     {
-        private static int _next = new Random().Next(100000, 900000);
 
         private static int NewUser() { return new CSUser().Save(0, null, new CEUser { Username = Unique("mu") }, "").UserID; }
 

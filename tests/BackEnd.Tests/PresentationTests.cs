@@ -8,7 +8,6 @@ namespace BackEnd.Tests
 {
     public class PresentationTests : DbTest
     {
-        private static int _next = new Random().Next(100000, 900000);
 
         private static CEExternalSection Section(int version, int order, string displayName, string name)
         {

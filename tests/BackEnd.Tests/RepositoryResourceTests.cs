@@ -12,7 +12,6 @@ namespace BackEnd.Tests
 {
     public class RepositoryResourceTests : DbTest, IDisposable
     {
-        private static int _next = new Random().Next(100000, 900000);
         private readonly string _root = Path.Combine(Path.GetTempPath(), Unique("repo"));
         private string _up => Path.Combine(_root, "up");
         private string _dest => Path.Combine(_root, "dest");

@@ -8,7 +8,6 @@ namespace BackEnd.Tests
 {
     public class RepositoryTests : DbTest
     {
-        private static int _next = new Random().Next(100000, 900000);
 
         [Fact]
         public void RecordsOfCategoriesDocumentTypesFieldsAndViews()

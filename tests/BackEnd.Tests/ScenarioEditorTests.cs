@@ -10,7 +10,6 @@ namespace BackEnd.Tests
 {
     public class ScenarioEditorTests : DbTest
     {
-        private static int _next = new Random().Next(100000, 900000);
 
         private static int Situation(int classification, int group)
         {

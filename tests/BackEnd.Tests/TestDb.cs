@@ -25,6 +25,9 @@ namespace BackEnd.Tests
                 Execute(baseCs, "CREATE DATABASE " + name);
                 string cs = new NpgsqlConnectionStringBuilder(baseCs) { Database = name }.ConnectionString;
                 Execute(cs, File.ReadAllText(SchemaPath()));
+                // Numbered keys start far above the fixed and counted values that tests give their links.
+                Execute(cs, "DO $$ DECLARE c record; BEGIN FOR c IN SELECT table_name, column_name, CASE data_type WHEN 'smallint' THEN 30000 ELSE 100000000 END AS start FROM information_schema.columns WHERE is_identity = 'YES' AND table_schema = 'public' LOOP "
+                    + "EXECUTE format('ALTER TABLE %I ALTER COLUMN %I RESTART WITH %s', c.table_name, c.column_name, c.start); END LOOP; END $$");
                 CConnectionTx.ConnectionString = cs;
                 AppDomain.CurrentDomain.ProcessExit += (s, e) =>
                 {
@@ -59,6 +62,9 @@ namespace BackEnd.Tests
     public abstract class DbTest
     {
         protected DbTest() { TestDb.Ensure(); }
+
+        /// <summary>Counted key values that no other test uses, below the numbered keys.</summary>
+        protected static int _next = 1000000;
 
         /// <summary>A value no other test uses.</summary>
         protected static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 10); }

@@ -100,7 +100,6 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { manager, other }, roles);
         }
 
-        private static int _next = new Random().Next(100000, 900000);
 
         [Fact]
         public void LinkRecordsOfUsersSaveLoadSearchAndDelete()

@@ -28,7 +28,7 @@ namespace Base.Data.DataAccess.Custom
         {
             string inner = "(" + SQL + ") q";
             string page = "SELECT * FROM " + inner + (SortColumn > 0 ? " ORDER BY " + SortColumn + (SortAscending ? " ASC" : " DESC") : "");
-            if (PageSize > 0) page += " LIMIT " + PageSize + " OFFSET " + (Math.Max(PageNum, 1) - 1) * PageSize;
+            page += CDAExec.Page(PageSize, PageNum);
             int count = 0;
             T result = CDAExec.Run(null, tx =>
             {

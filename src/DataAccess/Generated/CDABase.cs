@@ -36,6 +36,12 @@ namespace Base.Data.DataAccess.Generated
             }
         }
 
+        /// <summary>The SQL of one page: PageSize 0 is every row; PageNum 0 or 1 is the first page.</summary>
+        public static string Page(int pageSize, int pageNum)
+        {
+            return pageSize > 0 ? " LIMIT " + pageSize + " OFFSET " + (Math.Max(pageNum, 1) - 1) * pageSize : "";
+        }
+
         public static NpgsqlCommand Command(CConnectionTx tx, string sql, IEnumerable<object> values)
         {
             NpgsqlCommand cmd = tx.CreateCommand(sql);
@@ -162,7 +168,7 @@ namespace Base.Data.DataAccess.Generated
             string dir = ascending ? " ASC" : " DESC";
             List<string> order = SortColumns(sort).Concat(_keys.Select(k => k.Name)).Distinct().Select(c => Quote(c) + dir).ToList();
             string sql = "SELECT * FROM " + Table + " t" + (where.Count > 0 ? " WHERE " + string.Join(" AND ", where) : "") + " ORDER BY " + string.Join(", ", order);
-            if (pageSize > 0) sql += " LIMIT " + pageSize + " OFFSET " + (Math.Max(pageNum, 1) - 1) * pageSize;
+            sql += CDAExec.Page(pageSize, pageNum);
             return CDAExec.Run(cnnTx, tx => Read(tx, sql, values));
         }
 
