@@ -8,8 +8,6 @@ namespace BackEnd.Tests
 {
     public class EditorGroupTests : DbTest
     {
-        private static int Next() { return ++_next; }
-
         private const int CRITERIA = (int)enCEEditorForeignType.EditorCriteria;
 
         [Fact]

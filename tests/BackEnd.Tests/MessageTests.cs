@@ -9,8 +9,6 @@ namespace BackEnd.Tests
 {
     public class MessageTests : DbTest
     {
-        private static int Next() { return ++_next; }
-
         private const int VM = (int)enCEEditorForeignType.ValueMessage;
 
         private static int Message()

@@ -66,6 +66,8 @@ namespace BackEnd.Tests
         /// <summary>Counted key values that no other test uses, below the numbered keys.</summary>
         protected static int _next = 1000000;
 
+        protected static int Next() { return ++_next; }
+
         /// <summary>A value no other test uses.</summary>
         protected static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 10); }
     }
