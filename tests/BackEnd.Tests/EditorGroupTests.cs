@@ -121,7 +121,7 @@ namespace BackEnd.Tests
             int section = group.ContentList[0].ContentID, text = group.ContentList[1].ContentID;
 
             CEEditorGroup loaded = svc.GetByPrimaryKey(0, group.EditorGroupID, true);
-            Assert.Empty(loaded.ContentSections);
+            Assert.Equal(section, loaded.ContentSections.Single().ContentID);
             CEEditorGroupContent node = loaded.GroupContents.Single();
             Assert.Equal(new[] { section, text }, new[] { node.ParentContentID, node.ContentID });
             CEEditorGroupCriterias links = new CSEditorGroupCriteria().GetByForeignKey(0, group.EditorGroupID, 0, 0);
@@ -133,7 +133,7 @@ namespace BackEnd.Tests
             CEEditorGroup_JSON update = new CEEditorGroup_JSON
             {
                 EditorGroupID = group.EditorGroupID, Name = group.Name, RestrictParentContentID = section,
-                ContentList = new[] { new CEContent_JSON { TempContentID = -7, ContentTypeID = 1, Name = "added", EditorGroupID = group.EditorGroupID } },
+                ContentList = new[] { new CEContent_JSON { TempContentID = -7, ContentTypeID = 1, Name = "added" } },
                 EditorGroupContentList = new[]
                 {
                     new CEEditorGroupContent_JSON { EditorGroupID = group.EditorGroupID, ParentContentID = section, ContentID = text, EditType = 2, ContentItem = new CEContent { ContentID = text } },
@@ -146,7 +146,7 @@ namespace BackEnd.Tests
             CEEditorGroup again = svc.GetByPrimaryKey(0, group.EditorGroupID, true);
             Assert.Equal(new[] { section, added }, new[] { again.GroupContents.Single().ParentContentID, again.GroupContents.Single().ContentID });
             Assert.Equal(0, new CSContent().GetByPrimaryKey(0, text).ContentID);
-            Assert.Equal(added, again.ContentSections.Single().ContentID);
+            Assert.Equal(new[] { section, added }, again.ContentSections.Select(x => x.ContentID).ToArray());
         }
 
         [Fact]

@@ -214,7 +214,7 @@ namespace BackEnd.Tests
         public void StatementDeepGetCarriesContentsReferenceFilesFilesAndResources()
         {
             int statement = Statement(), resource = Next();
-            int content = new CSContent().Save(0, null, new CEContent { StatementID = statement, Name = "c" }, "").ContentID;
+            int content = new CSContent().Save(0, null, new CEContent { Name = "c" }, "").ContentID;
             new CSStatementContent().Save(0, null, new CEStatementContent { StatementID = statement, ContentID = content }, "");
             int file = new CSFile().Save(0, null, new CEFile { Name = "ref.pdf" }, "").FileID;
             new CSReferenceFile().Save(0, null, new CEReferenceFile { StatementID = statement, FileID = file }, "");
@@ -241,10 +241,11 @@ namespace BackEnd.Tests
             CEStatement_JSON statement = new CEStatement_JSON
             {
                 Name = Unique("deep"), BaseUploadFolderPath = upload, BaseDestinationFolderPath = dest,
-                ContentList = new[] { new CEContent_JSON { TempContentID = -1, Name = "body" } },
+                ContentList = new[] { new CEContent_JSON { TempContentID = -1, Name = "body" }, new CEContent_JSON { TempContentID = -2, Name = "note" } },
                 StatementContentList = new CEStatementContents
                 {
                     new CEStatementContent { TempContentID = -1, EditType = 1, DisplayOrder = 1 },
+                    new CEStatementContent { TempContentID = -2, EditType = 1, DisplayOrder = 2 },
                     new CEStatementContent { ContentID = Next(), EditType = 0 }
                 },
                 StatementReferenceFiles = new CEReferenceFiles { new CEReferenceFile { EditType = 1, TempFileItem = new CEFile { Name = "ref.txt" } } },
@@ -254,7 +255,8 @@ namespace BackEnd.Tests
             int id = statement.StatementID, content = statement.ContentList[0].ContentID;
 
             CEStatement loaded = svc.GetByPrimaryKey(0, id, true);
-            Assert.Equal(content, loaded.StatementContentList.Single().ContentID);
+            Assert.Equal(new[] { "body", "note" }, loaded.StatementContentList.Select(x => x.TempContentItem.Name).ToArray());
+            Assert.Equal(content, loaded.StatementContentList[0].ContentID);
             CEFile file = loaded.FileList.Single();
             Assert.Equal(file.FileID, loaded.StatementReferenceFiles.Single().FileID);
             Assert.Equal("reference", File.ReadAllText(Path.Combine(dest, file.GeneratedName)));
@@ -270,7 +272,7 @@ namespace BackEnd.Tests
             };
             svc.Save(0, null, update);
             CEStatement again = svc.GetByPrimaryKey(0, id, true);
-            Assert.Empty(again.StatementContentList);
+            Assert.Equal("note", again.StatementContentList.Single().TempContentItem.Name);
             Assert.Equal(0, new CSContent().GetByPrimaryKey(0, content).ContentID);
             Assert.Empty(again.StatementReferenceFiles);
             Assert.Equal(0, new CSFile().GetByPrimaryKey(0, file.FileID).FileID);
