@@ -14,8 +14,6 @@ CREATE TABLE "Activity" (
 CREATE TABLE "ActivityEvent" (
     "ActivityID" integer,
     "EventID" integer,
-    "ActivityName" text,
-    "EventName" text,
     "TransactionID" integer,
     PRIMARY KEY ("ActivityID", "EventID")
 );
@@ -23,7 +21,6 @@ CREATE TABLE "ActivityEvent" (
 CREATE TABLE "ActivityPlatform" (
     "ActivityID" integer,
     "PlatformID" integer,
-    "Name" text,
     "TransactionID" integer,
     PRIMARY KEY ("ActivityID", "PlatformID")
 );
@@ -457,7 +454,6 @@ CREATE TABLE "Event" (
 CREATE TABLE "EventPlatform" (
     "EventID" integer,
     "PlatformID" integer,
-    "Name" text,
     "TransactionID" integer,
     PRIMARY KEY ("EventID", "PlatformID")
 );
@@ -500,7 +496,6 @@ CREATE TABLE "ExternalSectionSubsection" (
     "SectionID" integer,
     "SubsectionID" integer,
     "OrderNo" integer,
-    "SubsectionDisplayName" text,
     "SubsectionTypeID" integer,
     "TransactionID" integer,
     PRIMARY KEY ("SectionID", "SubsectionID")

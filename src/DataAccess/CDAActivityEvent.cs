@@ -7,7 +7,11 @@ namespace Base.Data.DataAccess
 {
     public class CDAActivityEvent : CDABase<CEActivityEvent, CEActivityEvents>
     {
-        public CDAActivityEvent() : base(null, "ActivityID", "EventID") { }
+        public CDAActivityEvent() : base(null, "ActivityID", "EventID")
+        {
+            Linked["ActivityName"] = "SELECT a.\"Name\" FROM \"Activity\" a WHERE a.\"ActivityID\" = t.\"ActivityID\"";
+            Linked["EventName"] = "SELECT e.\"Name\" FROM \"Event\" e WHERE e.\"EventID\" = t.\"EventID\"";
+        }
 
         public CEActivityEvents GetByForeignKey(int AuthUserID, int Activity_ID, int Event_ID, enColActivityEvent SortColumn, bool SortAscending, int PageSize, int PageNum)
         {

@@ -7,7 +7,10 @@ namespace Base.Data.DataAccess
 {
     public class CDAActivityPlatform : CDABase<CEActivityPlatform, CEActivityPlatforms>
     {
-        public CDAActivityPlatform() : base(null, "ActivityID", "PlatformID") { }
+        public CDAActivityPlatform() : base(null, "ActivityID", "PlatformID")
+        {
+            Linked["Name"] = "SELECT p.\"Name\" FROM \"Platform\" p WHERE p.\"PlatformID\" = t.\"PlatformID\"";
+        }
 
         public CEActivityPlatforms GetByForeignKey(int AuthUserID, int Activity_ID, int Platform_ID, enColActivityPlatform SortColumn, bool SortAscending, int PageSize, int PageNum)
         {

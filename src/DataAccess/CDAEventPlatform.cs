@@ -7,7 +7,10 @@ namespace Base.Data.DataAccess
 {
     public class CDAEventPlatform : CDABase<CEEventPlatform, CEEventPlatforms>
     {
-        public CDAEventPlatform() : base(null, "EventID", "PlatformID") { }
+        public CDAEventPlatform() : base(null, "EventID", "PlatformID")
+        {
+            Linked["Name"] = "SELECT p.\"Name\" FROM \"Platform\" p WHERE p.\"PlatformID\" = t.\"PlatformID\"";
+        }
 
         public CEEventPlatforms GetByForeignKey(int AuthUserID, int Event_ID, int Platform_ID, enColEventPlatform SortColumn, bool SortAscending, int PageSize, int PageNum)
         {

@@ -7,7 +7,10 @@ namespace Base.Data.DataAccess
 {
     public class CDAExternalSectionSubsection : CDABase<CEExternalSectionSubsection, CEExternalSectionSubsections>
     {
-        public CDAExternalSectionSubsection() : base(null, "SectionID", "SubsectionID") { }
+        public CDAExternalSectionSubsection() : base(null, "SectionID", "SubsectionID")
+        {
+            Linked["SubsectionDisplayName"] = "SELECT s.\"Name\" FROM \"ExternalSubsection\" s WHERE s.\"SubsectionID\" = t.\"SubsectionID\"";
+        }
 
         /// <summary>The links of the sections of that presentation version (0 any).</summary>
         private static CFilter Version(int PresentationVersionID)

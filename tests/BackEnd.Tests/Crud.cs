@@ -18,7 +18,8 @@ namespace BackEnd.Tests
         /// <param name="service">the CSxxx service</param>
         /// <param name="make">a new entity whose text column holds the given text</param>
         /// <param name="archived">whether the service writes archive rows</param>
-        public static void Check<TEntity>(object service, Func<string, TEntity> make, bool archived = true) where TEntity : class
+        /// <param name="linked">whether the text column is read from the linked row that make named, so that a save does not change it</param>
+        public static void Check<TEntity>(object service, Func<string, TEntity> make, bool archived = true, bool linked = false) where TEntity : class
         {
             Type svc = service.GetType();
             string tag = "crud" + Guid.NewGuid().ToString("N").Substring(0, 10);
@@ -38,7 +39,7 @@ namespace BackEnd.Tests
             PropertyInfo text = typeof(TEntity).GetProperties().First(p => p.PropertyType == typeof(string) && Equals(p.GetValue(first), tag + " one"));
             text.SetValue(first, tag + " first");
             Call("Save", 0, null, first, "crud");
-            Assert.Equal(tag + " first", text.GetValue(Load(first)));
+            Assert.Equal(tag + (linked ? " one" : " first"), text.GetValue(Load(first)));
             TEntity second = (TEntity)Call("Save", 0, null, make(tag + " two"), "crud");
             TEntity third = (TEntity)Call("Save", 0, null, make(tag + " three"), "crud");
 

@@ -8,15 +8,19 @@ namespace BackEnd.Tests
 {
     public class EventActivityTests : DbTest
     {
+        private static int Platform(string name)
+        {
+            return new CSPlatform().Save(0, null, new CEPlatform { Name = name }, "").PlatformID;
+        }
 
         [Fact]
         public void RecordsOfEventsActivitiesAndTheirLinksSaveLoadSearchAndDelete()
         {
             Crud.Check(new CSEvent(), s => new CEEvent { Name = s, UserID = 4 });
-            Crud.Check(new CSEventPlatform(), s => new CEEventPlatform { EventID = ++_next, PlatformID = 1, Name = s });
+            Crud.Check(new CSEventPlatform(), s => new CEEventPlatform { EventID = ++_next, PlatformID = Platform(s), Name = s }, linked: true);
             Crud.Check(new CSActivity(), s => new CEActivity { Name = s, Code = "A1" });
-            Crud.Check(new CSActivityEvent(), s => new CEActivityEvent { ActivityID = ++_next, EventID = 1, ActivityName = s });
-            Crud.Check(new CSActivityPlatform(), s => new CEActivityPlatform { ActivityID = ++_next, PlatformID = 1, Name = s });
+            Crud.Check(new CSActivityEvent(), s => new CEActivityEvent { ActivityID = new CSActivity().Save(0, null, new CEActivity { Name = s }, "").ActivityID, EventID = 1, ActivityName = s }, linked: true);
+            Crud.Check(new CSActivityPlatform(), s => new CEActivityPlatform { ActivityID = ++_next, PlatformID = Platform(s), Name = s }, linked: true);
         }
 
         [Fact]
@@ -56,20 +60,24 @@ namespace BackEnd.Tests
         {
             int owner = ++_next;
             int mine = KeyOpinionLeaderTests.Resource(owner), theirs = KeyOpinionLeaderTests.Resource(owner + 1);
-            int k1 = ++_next, k2 = ++_next, a1 = ++_next, a2 = ++_next, a3 = ++_next;
+            int k1 = ++_next, k2 = ++_next, zeta = Platform("Zeta"), alpha = Platform("Alpha"), mid = Platform("Mid");
+            CSActivity activities = new CSActivity();
+            int a1 = activities.Save(0, null, new CEActivity { Name = "b" }, "").ActivityID, a2 = activities.Save(0, null, new CEActivity { Name = "a" }, "").ActivityID;
+            int a3 = activities.Save(0, null, new CEActivity { Name = "c" }, "").ActivityID;
             CSEvent svc = new CSEvent();
             CEEvent ev = svc.Save(owner, null, new CEEvent
             {
                 Name = Unique("event"),
                 KeyOpinionLeaders = new CEKeyOpinionLeaderEvents { new CEKeyOpinionLeaderEvent { KeyOpinionLeaderID = k1, Order = 2 }, new CEKeyOpinionLeaderEvent { KeyOpinionLeaderID = k2, Order = 1 } },
-                Platforms = new CEEventPlatforms { new CEEventPlatform { PlatformID = 1, Name = "Zeta" }, new CEEventPlatform { PlatformID = 2, Name = "Alpha" } },
+                Platforms = new CEEventPlatforms { new CEEventPlatform { PlatformID = zeta }, new CEEventPlatform { PlatformID = alpha }, new CEEventPlatform { PlatformID = mid } },
                 Resources = new CERepositoryResourceEvents { new CERepositoryResourceEvent { ResourceID = mine }, new CERepositoryResourceEvent { ResourceID = theirs } },
-                Activities = new CEActivityEvents { new CEActivityEvent { ActivityID = a1, ActivityName = "b" }, new CEActivityEvent { ActivityID = a2, ActivityName = "a" } }
+                Activities = new CEActivityEvents { new CEActivityEvent { ActivityID = a1 }, new CEActivityEvent { ActivityID = a2 } }
             }, "new", null, true);
 
             CEEvent loaded = svc.GetByPrimaryKey(owner, ev.EventID, true);
             Assert.Equal(new[] { k2, k1 }, loaded.KeyOpinionLeaders.Select(k => k.KeyOpinionLeaderID));
-            Assert.Equal(new[] { 2, 1 }, loaded.Platforms.Select(p => p.PlatformID));
+            Assert.Equal(new[] { "Alpha", "Mid", "Zeta" }, loaded.Platforms.Select(p => p.Name));
+            Assert.Equal(new[] { "a", "b" }, loaded.Activities.Select(a => a.ActivityName));
             Assert.Equal(new[] { a2, a1 }, loaded.Activities.Select(a => a.ActivityID));
             Assert.Equal(2, loaded.Resources.Count);
             Assert.Equal(new[] { mine }, svc.GetByPrimaryKey(owner, ev.EventID, true, 1).Resources.Select(r => r.ResourceID));
@@ -78,7 +86,7 @@ namespace BackEnd.Tests
             loaded.KeyOpinionLeaders.RemoveAll(k => k.KeyOpinionLeaderID == k1);
             loaded.Platforms = null;
             loaded.Resources.RemoveAll(r => r.ResourceID == mine);
-            loaded.Activities.Add(new CEActivityEvent { ActivityID = a3, ActivityName = "c" });
+            loaded.Activities.Add(new CEActivityEvent { ActivityID = a3 });
             svc.Save(owner, null, loaded, "update", null, true);
 
             CEEvent again = svc.GetByPrimaryKey(owner, ev.EventID, true);
@@ -86,6 +94,7 @@ namespace BackEnd.Tests
             Assert.Empty(again.Platforms);
             Assert.Equal(new[] { theirs }, again.Resources.Select(r => r.ResourceID));
             Assert.Equal(new[] { a2, a1, a3 }, again.Activities.Select(a => a.ActivityID));
+            Assert.Equal(ev.Name, new CSActivity().GetByPrimaryKey(0, a3, true).Events.Single().EventName);
         }
 
         [Fact]
@@ -93,34 +102,35 @@ namespace BackEnd.Tests
         {
             int owner = ++_next;
             int mine = KeyOpinionLeaderTests.Resource(owner), theirs = KeyOpinionLeaderTests.Resource(owner + 1);
-            int k1 = ++_next, k2 = ++_next, e1 = ++_next, e2 = ++_next;
+            int k1 = ++_next, k2 = ++_next, b = Platform("B"), a = Platform("A"), c = Platform("C");
+            int e1 = new CSEvent().Save(0, null, new CEEvent { Name = "y" }, "").EventID, e2 = new CSEvent().Save(0, null, new CEEvent { Name = "x" }, "").EventID;
             CSActivity svc = new CSActivity();
             CEActivity act = svc.Save(owner, null, new CEActivity
             {
                 Name = Unique("activity"),
                 KeyOpinionLeaders = new CEKeyOpinionLeaderActivitys { new CEKeyOpinionLeaderActivity { KeyOpinionLeaderID = k1, Order = 2 }, new CEKeyOpinionLeaderActivity { KeyOpinionLeaderID = k2, Order = 1 } },
-                Events = new CEActivityEvents { new CEActivityEvent { EventID = e1, EventName = "y" }, new CEActivityEvent { EventID = e2, EventName = "x" } },
-                Platforms = new CEActivityPlatforms { new CEActivityPlatform { PlatformID = 1, Name = "B" }, new CEActivityPlatform { PlatformID = 2, Name = "A" } },
+                Events = new CEActivityEvents { new CEActivityEvent { EventID = e1 }, new CEActivityEvent { EventID = e2 } },
+                Platforms = new CEActivityPlatforms { new CEActivityPlatform { PlatformID = b }, new CEActivityPlatform { PlatformID = a } },
                 Resources = new CERepositoryResourceActivitys { new CERepositoryResourceActivity { ResourceID = mine }, new CERepositoryResourceActivity { ResourceID = theirs } }
             }, "new", null, true);
 
             CEActivity loaded = svc.GetByPrimaryKey(owner, act.ActivityID, true);
             Assert.Equal(new[] { k2, k1 }, loaded.KeyOpinionLeaders.Select(k => k.KeyOpinionLeaderID));
-            Assert.Equal(new[] { e2, e1 }, loaded.Events.Select(e => e.EventID));
-            Assert.Equal(new[] { 2, 1 }, loaded.Platforms.Select(p => p.PlatformID));
+            Assert.Equal(new[] { "x", "y" }, loaded.Events.Select(e => e.EventName));
+            Assert.Equal(new[] { "A", "B" }, loaded.Platforms.Select(p => p.Name));
             Assert.Equal(2, loaded.Resources.Count);
             Assert.Equal(new[] { mine }, svc.GetByPrimaryKey(owner, act.ActivityID, true, 1).Resources.Select(r => r.ResourceID));
 
             loaded.KeyOpinionLeaders = null;
             loaded.Events.RemoveAt(0);
-            loaded.Platforms.Add(new CEActivityPlatform { PlatformID = 3, Name = "C" });
+            loaded.Platforms.Add(new CEActivityPlatform { PlatformID = c });
             loaded.Resources = null;
             svc.Save(owner, null, loaded, "update", null, true);
 
             CEActivity again = svc.GetByPrimaryKey(owner, act.ActivityID, true);
             Assert.Empty(again.KeyOpinionLeaders);
             Assert.Equal(new[] { e1 }, again.Events.Select(e => e.EventID));
-            Assert.Equal(new[] { 2, 1, 3 }, again.Platforms.Select(p => p.PlatformID));
+            Assert.Equal(new[] { "A", "B", "C" }, again.Platforms.Select(p => p.Name));
             Assert.Empty(again.Resources);
         }
     }

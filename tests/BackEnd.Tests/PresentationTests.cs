@@ -14,9 +14,14 @@ namespace BackEnd.Tests
             return new CSExternalSection().Save(0, null, new CEExternalSection { PresentationVersionID = version, OrderNo = order, DisplayName = displayName, Name = name }, "");
         }
 
-        private static CEExternalSectionSubsection Link(int section, int subsection, int order, string displayName)
+        private static CEExternalSectionSubsection Link(int section, string subsection, int order)
         {
-            return new CEExternalSectionSubsection { SectionID = section, SubsectionID = subsection, OrderNo = order, SubsectionDisplayName = displayName };
+            return new CEExternalSectionSubsection { SectionID = section, SubsectionID = Subsection(subsection), OrderNo = order };
+        }
+
+        private static int Subsection(string name)
+        {
+            return new CSExternalSubsection().Save(0, null, new CEExternalSubsection { Name = name }, "").SubsectionID;
         }
 
         [Fact]
@@ -26,7 +31,7 @@ namespace BackEnd.Tests
             Crud.Check(new CSExternalPresentation(), s => new CEExternalPresentation { Name = s });
             Crud.Check(new CSExternalPresentationVersion(), s => new CEExternalPresentationVersion { Name = s });
             Crud.Check(new CSExternalSection(), s => new CEExternalSection { Name = s });
-            Crud.Check(new CSExternalSectionSubsection(), s => new CEExternalSectionSubsection { SectionID = ++_next, SubsectionID = 1, SubsectionDisplayName = s });
+            Crud.Check(new CSExternalSectionSubsection(), s => new CEExternalSectionSubsection { SectionID = ++_next, SubsectionID = Subsection(s), SubsectionDisplayName = s }, linked: true);
             Crud.Check(new CSExternalSubsection(), s => new CEExternalSubsection { Name = s });
             Crud.Check(new CSExternalSubsectionType(), s => new CEExternalSubsectionType { Name = s });
             Crud.Check(new CSExternalToken(), s => new CEExternalToken { Name = s });
@@ -57,15 +62,15 @@ namespace BackEnd.Tests
             CEExternalSection s1 = Section(v1, 1, "a", "a"), s2 = Section(v2, 1, "b", "b");
             Assert.Equal(new[] { s1.SectionID }, new CSExternalSection().GetByForeignKey(0, v1).Select(s => s.SectionID).ToArray());
             CSExternalSectionSubsection links = new CSExternalSectionSubsection();
-            links.Save(0, null, Link(s1.SectionID, 1, 1, "x"), "");
-            CEExternalSectionSubsection typed = Link(s1.SectionID, 2, 2, "y");
+            CEExternalSectionSubsection x = links.Save(0, null, Link(s1.SectionID, "x", 1), "");
+            CEExternalSectionSubsection typed = Link(s1.SectionID, "y", 2);
             typed.SubsectionTypeID = 9;
             links.Save(0, null, typed, "");
-            links.Save(0, null, Link(s2.SectionID, 1, 1, "z"), "");
+            links.Save(0, null, Link(s2.SectionID, "z", 1), "");
             string Links(int section, int subsection, int? type, int version) { return string.Join(",", links.GetByForeignKey(0, section, subsection, type, version).Select(l => l.SubsectionDisplayName)); }
             Assert.Equal("x,y", Links(0, 0, 0, v1));
             Assert.Equal("z", Links(0, 0, null, v2));
-            Assert.Equal("x", Links(s1.SectionID, 1, 0, 0));
+            Assert.Equal("x", Links(s1.SectionID, x.SubsectionID, 0, 0));
             Assert.Equal("y", Links(s1.SectionID, 0, 9, 0));
 
             CSExternalSubsection subsections = new CSExternalSubsection();
@@ -92,9 +97,9 @@ namespace BackEnd.Tests
             CEExternalSection b = Section(version, 2, "B", "b"), z = Section(version, 1, "Z", "z"), a = Section(version, 1, "A", "a");
             Section(version + 100000, 0, "other", "other");
             CSExternalSectionSubsection links = new CSExternalSectionSubsection();
-            links.Save(0, null, Link(b.SectionID, 1, 2, "x"), "");
-            links.Save(0, null, Link(z.SectionID, 2, 1, "b"), "");
-            links.Save(0, null, Link(a.SectionID, 3, 1, "a"), "");
+            links.Save(0, null, Link(b.SectionID, "x", 2), "");
+            links.Save(0, null, Link(z.SectionID, "b", 1), "");
+            links.Save(0, null, Link(a.SectionID, "a", 1), "");
 
             CEExternalPresentationVersion loaded = svc.GetByPrimaryKey(0, version, true);
             Assert.Equal(new[] { a.SectionID, z.SectionID, b.SectionID }, loaded.Sections.Select(s => s.SectionID).ToArray());
@@ -102,7 +107,7 @@ namespace BackEnd.Tests
 
             CEExternalSectionSubsection kept = loaded.SectionSubsections[2];
             kept.OrderNo = 0;
-            loaded.SectionSubsections = new[] { kept, Link(a.SectionID, 4, 5, "new") };
+            loaded.SectionSubsections = new[] { kept, Link(a.SectionID, "new", 5) };
             CEExternalPresentationVersion saved = svc.Save(0, null, loaded, "", null, true);
             Assert.NotEqual(0, saved.SectionSubsections[1].TransactionID);
 

@@ -68,6 +68,9 @@ namespace Base.Data.DataAccess.Generated
         private readonly PropertyInfo _identity;
         private readonly PropertyInfo[] _keys;
 
+        /// <summary>Columns read from a linked row: column name to an SQL expression over the row t. Saves leave them out.</summary>
+        protected readonly Dictionary<string, string> Linked = new Dictionary<string, string>();
+
         /// <param name="identity">the identity column, or null: a value of 0 there lets the database number the row</param>
         /// <param name="keys">the primary key columns</param>
         protected CDABase(string identity, params string[] keys)
@@ -167,7 +170,8 @@ namespace Base.Data.DataAccess.Generated
             }
             string dir = ascending ? " ASC" : " DESC";
             List<string> order = SortColumns(sort).Concat(_keys.Select(k => k.Name)).Distinct().Select(c => Quote(c) + dir).ToList();
-            string sql = "SELECT * FROM " + Table + " t" + (where.Count > 0 ? " WHERE " + string.Join(" AND ", where) : "") + " ORDER BY " + string.Join(", ", order);
+            string from = Linked.Count == 0 ? Table : "(SELECT t.*, " + string.Join(", ", Linked.Select(l => "(" + l.Value + ") AS " + Quote(l.Key))) + " FROM " + Table + " t)";
+            string sql = "SELECT * FROM " + from + " t" + (where.Count > 0 ? " WHERE " + string.Join(" AND ", where) : "") + " ORDER BY " + string.Join(", ", order);
             sql += CDAExec.Page(pageSize, pageNum);
             return CDAExec.Run(cnnTx, tx => Read(tx, sql, values));
         }
@@ -205,7 +209,7 @@ namespace Base.Data.DataAccess.Generated
             return CDAExec.Run(cnnTx, tx =>
             {
                 bool numbered = _identity != null && Convert.ToInt64(_identity.GetValue(entity)) == 0;
-                PropertyInfo[] cols = Columns.Where(c => c.Name != nameof(CEntityBase.TransactionID) && !(numbered && c == _identity)).ToArray();
+                PropertyInfo[] cols = Columns.Where(c => c.Name != nameof(CEntityBase.TransactionID) && !Linked.ContainsKey(c.Name) && !(numbered && c == _identity)).ToArray();
                 string names = string.Join(", ", cols.Select(c => Quote(c.Name)).Concat(new[] { Quote("TransactionID") }));
                 string vals = string.Join(", ", cols.Select((c, i) => "@p" + i).Concat(new[] { "txid_current()::int" }));
                 string sql = "INSERT INTO " + Table + " (" + names + ") VALUES (" + vals + ")";
