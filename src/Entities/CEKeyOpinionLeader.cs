@@ -9,14 +9,14 @@ namespace Base.Business.Entities
     {
         public int KeyOpinionLeaderID { get; set; }
         public CEKeyOpinionLeaderActivitys Activities { get; set; }
-        public string BaseDestinationFolderPath { get; set; }
-        public string BaseUploadFolderPath { get; set; }
+        public string BaseDestinationFolderPath;
+        public string BaseUploadFolderPath;
         public CEKeyOpinionLeaderComments Comments { get; set; }
         public CEKeyOpinionLeaderEvents Events { get; set; }
-        public bool IsDeleteProfileImage { get; set; }
+        public bool IsDeleteProfileImage;
         public CEKeyOpinionLeaderPlatforms Platforms { get; set; }
         public CERepositoryResourceKeyOpinionLeaders Resources { get; set; }
-        public string UploadProfileImageFileName { get; set; }
+        public string UploadProfileImageFileName;
         public int? CompanyUserID { get; set; }
         public bool HasDevelopmentPlan { get; set; }
         public string Name { get; set; }
@@ -28,10 +28,6 @@ namespace Base.Business.Entities
     public enum enColKeyOpinionLeader : long
     {
         KeyOpinionLeaderID = 1L << 0,
-        BaseDestinationFolderPath = 1L << 1,
-        BaseUploadFolderPath = 1L << 2,
-        IsDeleteProfileImage = 1L << 3,
-        UploadProfileImageFileName = 1L << 4,
         CompanyUserID = 1L << 5,
         HasDevelopmentPlan = 1L << 6,
         Name = 1L << 7,

@@ -118,11 +118,13 @@ namespace BackEnd.Tests
                 Assert.False(File.Exists(Path.Combine(upload, "face.png")));
                 Assert.Null(saved.UploadProfileImageFileName);
 
-                saved.UploadProfileImageFileName = null;
-                saved.IsDeleteProfileImage = true;
-                svc.Save(0, null, saved, "no image", null, true);
+                CEKeyOpinionLeader loaded = svc.GetByPrimaryKey(0, kol.KeyOpinionLeaderID, true);
+                Assert.Null(loaded.UploadProfileImageFileName);
+                loaded.IsDeleteProfileImage = true;
+                loaded.BaseDestinationFolderPath = dest;
+                svc.Save(0, null, loaded, "no image", null, true);
                 Assert.Empty(Directory.GetFiles(dest));
-                Assert.False(saved.IsDeleteProfileImage);
+                Assert.False(loaded.IsDeleteProfileImage);
             }
             finally
             {
