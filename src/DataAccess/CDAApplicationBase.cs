@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Data.Common;
 using System.Linq;
-using System.Reflection;
 using Base.Business.Entities;
 using Base.Data.DataAccess.Generated;
 using Npgsql;
@@ -222,24 +220,9 @@ namespace Base.Data.DataAccess
         {
             return CDAExec.Run(null, tx =>
             {
-                TList list = new TList();
-                using (NpgsqlCommand cmd = tx.CreateCommand(sql))
-                {
-                    foreach (KeyValuePair<string, object> v in values) cmd.Parameters.AddWithValue(v.Key, v.Value);
-                    using (DbDataReader reader = cmd.ExecuteReader())
-                        while (reader.Read())
-                        {
-                            T row = new T();
-                            for (int i = 0; i < reader.FieldCount; i++)
-                            {
-                                PropertyInfo p = typeof(T).GetProperty(reader.GetName(i));
-                                if (p == null || reader.IsDBNull(i)) continue;
-                                p.SetValue(row, Convert.ChangeType(reader.GetValue(i), Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType));
-                            }
-                            list.Add(row);
-                        }
-                }
-                return list;
+                NpgsqlCommand cmd = tx.CreateCommand(sql);
+                foreach (KeyValuePair<string, object> v in values) cmd.Parameters.AddWithValue(v.Key, v.Value);
+                return CDAExec.Rows<TList, T>(cmd, typeof(T).GetProperties());
             });
         }
     }

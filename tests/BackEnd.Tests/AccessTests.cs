@@ -171,7 +171,7 @@ namespace BackEnd.Tests
         {
             int cp = new CSClassificationPlatform().Save(0, null, new CEClassificationPlatform { Name = "cp" }, "").ID;
             int user = new CSUser().Save(0, null, new CEUser { Username = Unique("exp") }, "").UserID;
-            int group = new CDAEditorGroup().Save(0, new CEEditorGroup { ClassificationPlatformID = cp }).EditorGroupID;
+            int group = new CDAEditorGroup().Save(0, new CEEditorGroup { ClassificationPlatformID = cp }, null).EditorGroupID;
             int inGroup = new CSContent().Save(0, null, new CEContent { EditorGroupID = group }, "").ContentID;
             int elsewhere = new CSContent().Save(0, null, new CEContent { EditorGroupID = group + 1 }, "").ContentID;
             int missing = ++_next;

@@ -12,7 +12,7 @@ namespace BackEnd.Tests
 
         private static int Group(int classificationPlatform, int component)
         {
-            return new CDAEditorGroup().Save(0, new CEEditorGroup { ClassificationPlatformID = classificationPlatform, ComponentID = component }).EditorGroupID;
+            return new CDAEditorGroup().Save(0, new CEEditorGroup { ClassificationPlatformID = classificationPlatform, ComponentID = component }, null).EditorGroupID;
         }
 
         [Fact]
@@ -88,9 +88,9 @@ namespace BackEnd.Tests
 
             CSComponent components = new CSComponent();
             int linked = components.Save(0, null, new CEComponent { LinkEditorForeignTypeID = type, Name = "linked" }, "").ComponentID;
-            components.Save(0, null, new CEComponent { Name = "plain" }, "");
+            int plain = components.Save(0, null, new CEComponent { Name = "plain" }, "").ComponentID;
             Assert.Equal(new[] { linked }, components.GetByForeignKey(0, type).Select(x => x.ComponentID).ToArray());
-            Assert.True(components.GetByForeignKey(0, null).Count >= 2);
+            Assert.Equal(new[] { linked, plain }, components.GetByForeignKey(0, null).Select(x => x.ComponentID).Where(id => id == linked || id == plain).ToArray());
         }
 
         [Fact]

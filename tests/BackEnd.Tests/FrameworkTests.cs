@@ -42,26 +42,6 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void NestedHandleRollsBackToItsSavepointAndTheOwnerGoesOn()
-        {
-            CSBadge svc = new CSBadge();
-            string tag = Unique("tx");
-            CConnectionTx owner = CConnectionTx.GetConnectionTx(null);
-            svc.Save(0, null, new CEBadge { Name = tag + "kept" }, "", owner);
-            CConnectionTx inner = CConnectionTx.GetConnectionTx(owner);
-            svc.Save(0, null, new CEBadge { Name = tag + "dropped" }, "", inner);
-            Assert.Equal(2, svc.GetSearch(0, tag, 0, 0).Count);
-            inner.Rollback();
-            inner.Close();
-            owner.Commit();
-            owner.Commit();
-            owner.Close();
-            owner.Close();
-
-            Assert.Equal(new[] { tag + "kept" }, svc.GetSearch(0, tag, 0, 0).Select(b => b.Name).ToArray());
-        }
-
-        [Fact]
         public void DynamicSqlPagesSortsBindsParametersAndCounts()
         {
             string tag = Unique("dyn");

@@ -142,9 +142,9 @@ namespace BackEnd.Tests
             CERepositoryResource theirs = new CSRepositoryResource().Save(0, null, new CERepositoryResource { DocumentTypeID = ++_next, UserID = 51, FileName = Unique("Paper") }, "");
             foreach (CERepositoryResource r in new[] { mine, theirs })
             {
-                new CDARepositoryResourceKeyOpinionLeader().Save(0, new CERepositoryResourceKeyOpinionLeader { ResourceID = r.ResourceID, KeyOpinionLeaderID = kol });
-                new CDARepositoryResourceEvent().Save(0, new CERepositoryResourceEvent { ResourceID = r.ResourceID, EventID = evt });
-                new CDARepositoryResourceActivity().Save(0, new CERepositoryResourceActivity { ResourceID = r.ResourceID, ActivityID = act });
+                new CDARepositoryResourceKeyOpinionLeader().Save(0, new CERepositoryResourceKeyOpinionLeader { ResourceID = r.ResourceID, KeyOpinionLeaderID = kol }, null);
+                new CDARepositoryResourceEvent().Save(0, new CERepositoryResourceEvent { ResourceID = r.ResourceID, EventID = evt }, null);
+                new CDARepositoryResourceActivity().Save(0, new CERepositoryResourceActivity { ResourceID = r.ResourceID, ActivityID = act }, null);
             }
 
             foreach (var (doc, search, canAdmin, expected) in new[] { (type, (string)null, -1, mine), (0, "paper", -1, theirs), (0, null, 1, mine), (0, null, 0, theirs) })

@@ -42,6 +42,26 @@ namespace Base.Data.DataAccess.Generated
             return pageSize > 0 ? " LIMIT " + pageSize + " OFFSET " + (Math.Max(pageNum, 1) - 1) * pageSize : "";
         }
 
+        /// <summary>The rows of the command, each a new T: a column goes into the property of its name.</summary>
+        public static TList Rows<TList, T>(NpgsqlCommand cmd, PropertyInfo[] properties) where TList : List<T>, new() where T : new()
+        {
+            TList list = new TList();
+            using (cmd)
+            using (DbDataReader reader = cmd.ExecuteReader())
+                while (reader.Read())
+                {
+                    T row = new T();
+                    for (int i = 0; i < reader.FieldCount; i++)
+                    {
+                        PropertyInfo p = properties.FirstOrDefault(c => c.Name == reader.GetName(i));
+                        if (p == null || reader.IsDBNull(i)) continue;
+                        p.SetValue(row, Convert.ChangeType(reader.GetValue(i), Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType));
+                    }
+                    list.Add(row);
+                }
+            return list;
+        }
+
         public static NpgsqlCommand Command(CConnectionTx tx, string sql, IEnumerable<object> values)
         {
             NpgsqlCommand cmd = tx.CreateCommand(sql);
@@ -136,26 +156,9 @@ namespace Base.Data.DataAccess.Generated
         #endregion
 
         #region Reading
-        protected static TEntity Map(DbDataReader reader)
-        {
-            TEntity entity = new TEntity();
-            for (int i = 0; i < reader.FieldCount; i++)
-            {
-                PropertyInfo p = Columns.FirstOrDefault(c => c.Name == reader.GetName(i));
-                if (p == null || reader.IsDBNull(i)) continue;
-                Type t = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
-                p.SetValue(entity, Convert.ChangeType(reader.GetValue(i), t));
-            }
-            return entity;
-        }
-
         protected static TList Read(CConnectionTx tx, string sql, IEnumerable<object> values)
         {
-            TList list = new TList();
-            using (NpgsqlCommand cmd = CDAExec.Command(tx, sql, values))
-            using (DbDataReader reader = cmd.ExecuteReader())
-                while (reader.Read()) list.Add(Map(reader));
-            return list;
+            return CDAExec.Rows<TList, TEntity>(CDAExec.Command(tx, sql, values), Columns);
         }
 
         /// <summary>The rows that pass every filter, ordered by the columns set in sort (then by key), one page of them.</summary>
@@ -198,11 +201,6 @@ namespace Base.Data.DataAccess.Generated
         #endregion
 
         #region CRUD
-        public virtual TEntity Save(int AuthUserID, TEntity entity)
-        {
-            return Save(AuthUserID, entity, null);
-        }
-
         /// <summary>Inserts (identity 0: the new number written back) or upserts by key; sets TransactionID; returns the same instance.</summary>
         public virtual TEntity Save(int AuthUserID, TEntity entity, CConnectionTx cnnTx)
         {
@@ -272,15 +270,10 @@ namespace Base.Data.DataAccess.Generated
         {
             return CDAExec.Run(cnnTx, tx =>
             {
-                TList list = new TList();
-                using (NpgsqlCommand cmd = tx.CreateCommand(action.SQL))
-                {
-                    foreach (KeyValuePair<string, object> p in action.Parameters ?? new Dictionary<string, object>())
-                        cmd.Parameters.AddWithValue(p.Key, p.Value ?? DBNull.Value);
-                    using (DbDataReader reader = cmd.ExecuteReader())
-                        while (reader.Read()) list.Add(Map(reader));
-                }
-                return list;
+                NpgsqlCommand cmd = tx.CreateCommand(action.SQL);
+                foreach (KeyValuePair<string, object> p in action.Parameters ?? new Dictionary<string, object>())
+                    cmd.Parameters.AddWithValue(p.Key, p.Value ?? DBNull.Value);
+                return CDAExec.Rows<TList, TEntity>(cmd, Columns);
             });
         }
 
