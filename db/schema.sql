@@ -30,7 +30,6 @@ CREATE TABLE "Archive" (
     "UpdateBy" integer,
     "Username" text,
     "EntityType" text,
-    "EntityKey" text,
     "Comment" text,
     "EntityJSON" text,
     "ArchiveDate" timestamp,

@@ -16,4 +16,4 @@ foreach (CEBadge b in badges.GetSearch(auth, "gold " + auth, 0, 0)) Console.Writ
 
 badges.Delete(auth, null, silver);
 Console.WriteLine("after delete: " + badges.GetSearch(auth, " " + auth, 0, 0).Count + " badge(s) of this run left");
-foreach (CEArchive a in new CSArchive().GetSearch(auth, "Silver " + auth, 0, 0)) Console.WriteLine("archive " + a.EntityType + " " + a.EntityKey + " '" + a.Comment + "' by " + a.Username);
+foreach (CEArchive a in new CSArchive().GetSearch(auth, "Silver " + auth, 0, 0)) Console.WriteLine("archive " + a.EntityType + " '" + a.Comment + "' by " + a.Username);

@@ -7,7 +7,7 @@ using Welravia.Web.Utils;
 
 namespace Base.Business.Entities
 {
-    /// <summary>One archived save or delete: the entity's type, key and JSON, with the transaction and comment.</summary>
+    /// <summary>One archived save or delete: the entity's type and JSON, with the transaction and comment.</summary>
     public class CEArchive : CEntityBase
     {
         public CEArchive() { }
@@ -17,7 +17,6 @@ namespace Base.Business.Entities
             Type type = entity.GetType();
             while (type.Name.EndsWith("_JSON")) type = type.BaseType;
             EntityType = type.Name;
-            EntityKey = type.GetProperty(type.Name.Substring(2) + "ID")?.GetValue(entity)?.ToString();
             TransactionID = transactionID;
             Comment = saveComment;
             EntityJSON = JsonSerializer.Serialize(entity, entity.GetType(), CLibraryUtils.JsonOptions);
@@ -28,7 +27,6 @@ namespace Base.Business.Entities
         public int UpdateBy { get; set; }
         public string Username { get; set; }
         public string EntityType { get; set; }
-        public string EntityKey { get; set; }
         public string Comment { get; set; }
         public string EntityJSON { get; set; }
         public DateTime ArchiveDate { get; set; }
@@ -44,7 +42,6 @@ namespace Base.Business.Entities
         UpdateBy = 1L << 1,
         Username = 1L << 2,
         EntityType = 1L << 3,
-        EntityKey = 1L << 4,
         Comment = 1L << 5,
         EntityJSON = 1L << 6,
         ArchiveDate = 1L << 7,
