@@ -10,19 +10,19 @@ namespace Base.Data.DataAccess
         public CDAEditorRationale() : base("RationaleID", "RationaleID") { }
 
         /// <summary>Rationales linked to a situation of the classification.</summary>
-        private static CFilter FilterClassification(int FilterClassificationID)
+        internal static CFilter FilterClassification(int FilterClassificationID)
         {
             return Join("EXISTS (SELECT 1 FROM \"EditorSituationRationale\" l JOIN \"EditorSituation\" s ON s.\"SituationID\" = l.\"SituationID\" WHERE l.\"RationaleID\" = t.\"RationaleID\" AND s.\"ClassificationID\" = @p)", FilterClassificationID);
         }
 
         /// <summary>Rationales linked to a situation of the scenario group.</summary>
-        private static CFilter FilterScenarioGroup(int FilterScenarioGroupID)
+        internal static CFilter FilterScenarioGroup(int FilterScenarioGroupID)
         {
             return Join("EXISTS (SELECT 1 FROM \"EditorSituationRationale\" l JOIN \"EditorSituation\" s ON s.\"SituationID\" = l.\"SituationID\" WHERE l.\"RationaleID\" = t.\"RationaleID\" AND s.\"ScenarioGroupID\" = @p)", FilterScenarioGroupID);
         }
 
         /// <summary>Rationales linked to the situation.</summary>
-        private static CFilter FilterSituation(int FilterSituationID)
+        internal static CFilter FilterSituation(int FilterSituationID)
         {
             return Join("EXISTS (SELECT 1 FROM \"EditorSituationRationale\" l WHERE l.\"RationaleID\" = t.\"RationaleID\" AND l.\"SituationID\" = @p)", FilterSituationID);
         }
