@@ -31,9 +31,9 @@ namespace Base.Business.Service
 			// Situation_ID 0 is treated as a new situation, so no linked records are loaded.
 			if(Deep_Load && o != null && Situation_ID != 0)
 			{
-				// The column mask is the sum of the enum flags; PortfolioCategoryID is added
-				// twice, so the sum is not a plain OR of distinct flags.
-				o.SituationRationales = new CSEditorSituationRationale().GetByForeignKey(AuthUserID, Situation_ID, RationaleID, 0, 0, 0, (enColEditorSituationRationale)((int)enColEditorSituationRationale.RationaleID + (int)enColEditorSituationRationale.SituationID + (int)enColEditorSituationRationale.PortfolioPurposeID + (int)enColEditorSituationRationale.PortfolioCategoryID + (int)enColEditorSituationRationale.PortfolioCategoryID + (int)enColEditorSituationRationale.PlatformCategoryID + (int)enColEditorSituationRationale.OverrideSortOrder), true, 0, 0);
+				// The column mask is the OR of the enum flags; PortfolioCategoryID appears
+				// twice, which the OR leaves harmless.
+				o.SituationRationales = new CSEditorSituationRationale().GetByForeignKey(AuthUserID, Situation_ID, RationaleID, 0, 0, 0, (enColEditorSituationRationale)((int)enColEditorSituationRationale.RationaleID | (int)enColEditorSituationRationale.SituationID | (int)enColEditorSituationRationale.PortfolioPurposeID | (int)enColEditorSituationRationale.PortfolioCategoryID | (int)enColEditorSituationRationale.PortfolioCategoryID | (int)enColEditorSituationRationale.PlatformCategoryID | (int)enColEditorSituationRationale.OverrideSortOrder), true, 0, 0);
 				// Callers can rely on SituationRationales never being null after a deep load.
 				if (o.SituationRationales == null)				{
 					o.SituationRationales = new CEEditorSituationRationales();
