@@ -127,9 +127,9 @@ namespace Base.Business.Service
                     for (int i = 0; i < UpdatedScenarioPropDetails.Count; i++)
                     {
                         var PmodelScenarioPrpoDetail = UpdatedScenarioPropDetails[i];
-                        // Uses the incoming ScenarioID, not the saved one, so for a new scenario
-                        // this holds whatever the caller passed.
-                        PmodelScenarioPrpoDetail.ScenarioID = ModelScenario.ScenarioID;
+                        // Uses the saved ScenarioID, so a new scenario's details carry the ID
+                        // the save assigned.
+                        PmodelScenarioPrpoDetail.ScenarioID = existingScenario.ScenarioID;
 
                         if (PmodelScenarioPrpoDetail.IsModified)
                         {
