@@ -22,8 +22,8 @@ namespace Base.Business.Service
 
             try
             {
-                foreach (CEModelScenarioTemp obj in list)
-                    this.Save(AuthUserID, settings, obj, comment, cnn);
+                for (int i = 0; i < list.Count; i++)
+                    list[i] = this.Save(AuthUserID, settings, list[i], comment, cnn);
 
                 cnn.Commit();
             }
@@ -37,7 +37,7 @@ namespace Base.Business.Service
                 cnn.Close();
             }
 
-            // Returns the list as given; results returned by the item saves are ignored.
+            // Returns the list holding the results returned by the item saves.
             return list;
         }
 
