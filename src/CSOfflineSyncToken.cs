@@ -35,11 +35,11 @@ namespace Base.Business.Service
 				{
 					o = base.Save(AuthUserID, appSettings, OfflineSyncToken, saveComment, cnnTx, deepSave);
 				}
-				// The handler gets the input token, not the one base.Save returned, and its result
+				// The handler gets the token base.Save returned, and its result
 				// is what the caller receives.
 				if (appSettings != null && appSettings.EntityLayerHandler != null)
 				{
-					o = (CEOfflineSyncToken)appSettings.EntityLayerHandler.Save(AuthUserID, appSettings, isAddNew, OfflineSyncToken, saveComment, cnnTx, deepSave);
+					o = (CEOfflineSyncToken)appSettings.EntityLayerHandler.Save(AuthUserID, appSettings, isAddNew, o, saveComment, cnnTx, deepSave);
 				}
 				cnnTx.Commit();
 				return o;
