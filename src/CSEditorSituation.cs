@@ -38,7 +38,7 @@ namespace Base.Business.Service
 				if (o.SituationRationales == null)				{
 					o.SituationRationales = new CEEditorSituationRationales();
 				}
-				//BUG: #91823 (set the rationale property to all rationales for this situation) 
+				// With no RationaleID, the rationale list holds all rationales for this situation.
 				if (RationaleID == 0)
 				{
 					o.RationaleList = new CSEditorRationale().GetByForeignKey(AuthUserID, 0, 0, Situation_ID, 0, (enColEditorRationale)((int)enColEditorRationale.RationaleID + (int)enColEditorRationale.Version + (int)enColEditorRationale.BlockTypeID + (int)enColEditorRationale.SituationID + (int)enColEditorRationale.Text + (int)enColEditorRationale.BackgroundColor + (int)enColEditorRationale.HighlightColor), true, 0, 0);
@@ -158,7 +158,7 @@ namespace Base.Business.Service
 					rationales = daoEditorRationale.GetByForeignKey(AuthUserID, 0, 0, EditorSituation.SituationID, 0, (enColEditorRationale)0, true, 0, 0);
 				}
 				base.Delete(AuthUserID, appSettings, EditorSituation, cnnTx);
-				//2015-06-09: Bug#43615- Apps: business rule pop-up- delete business rule and it no longer shows, update duplicates then it still exists
+				// The rationales loaded above are deleted too, so a deleted business rule no longer shows or comes back on update.
 				if (rationales != null)
 				{
 					foreach (var rationale in rationales)

@@ -72,7 +72,7 @@ namespace Base.Business.Service
 				if (EditorSituationRationale is CEEditorSituationRationale_JSON)
 				{
 					CEEditorSituationRationale_JSON editorSituationRationale_JSON = (CEEditorSituationRationale_JSON)EditorSituationRationale;
-					//2016-05-12: Bug#51375: Deleting rationale with alert rule deletes other rationale link to that alert rule
+					// Only the link's own rationale is deleted, so other links to its alert rule stay.
 					if (editorSituationRationale_JSON.RationaleItem != null && editorSituationRationale_JSON.RationaleItem.RationaleID != 0)
 					{
 						// A rationale that fails to delete is left in place and the link delete
