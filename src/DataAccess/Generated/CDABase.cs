@@ -48,17 +48,20 @@ namespace Base.Data.DataAccess.Generated
             TList list = new TList();
             using (cmd)
             using (DbDataReader reader = cmd.ExecuteReader())
+            {
+                PropertyInfo[] target = Enumerable.Range(0, reader.FieldCount).Select(i => properties.FirstOrDefault(c => c.Name == reader.GetName(i))).ToArray();
                 while (reader.Read())
                 {
                     T row = new T();
                     for (int i = 0; i < reader.FieldCount; i++)
                     {
-                        PropertyInfo p = properties.FirstOrDefault(c => c.Name == reader.GetName(i));
+                        PropertyInfo p = target[i];
                         if (p == null || reader.IsDBNull(i)) continue;
                         p.SetValue(row, Convert.ChangeType(reader.GetValue(i), Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType));
                     }
                     list.Add(row);
                 }
+            }
             return list;
         }
 
